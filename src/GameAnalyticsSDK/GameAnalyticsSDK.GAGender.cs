@@ -1,0 +1,12 @@
+namespace GameAnalyticsSDK
+{
+    /// <summary>
+    /// Gender values for analytics, starting at 1.
+    /// </summary>
+    public enum GAGender
+    {
+        // Fields
+        Male = 1,
+        Female = 2
+    }
+}

@@ -1,0 +1,13 @@
+namespace GameAnalyticsSDK
+{
+    /// <summary>
+    /// Target platform; None is 0 when no platform is set.
+    /// </summary>
+    public enum GAPlatform
+    {
+        // Fields
+        None = 0,
+        iOS = 1,
+        Android = 2
+    }
+}

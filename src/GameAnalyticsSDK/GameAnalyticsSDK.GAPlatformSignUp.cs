@@ -1,0 +1,12 @@
+namespace GameAnalyticsSDK
+{
+    /// <summary>
+    /// Platform for sign-up, numbered from 0, unlike GAPlatform.
+    /// </summary>
+    public enum GAPlatformSignUp
+    {
+        // Fields
+        iOS = 0,
+        Android = 1
+    }
+}

@@ -1,0 +1,13 @@
+namespace GameAnalyticsSDK
+{
+    /// <summary>
+    /// Progression event status: start, complete or fail.
+    /// </summary>
+    public enum GAProgressionStatus
+    {
+        // Fields
+        Start = 1,
+        Complete = 2,
+        Fail = 3
+    }
+}
