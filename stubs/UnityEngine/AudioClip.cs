@@ -1,0 +1,13 @@
+// Unity engine stand-in: a sound asset with its length.
+namespace UnityEngine
+{
+    public sealed class AudioClip : Object
+    {
+        public float length { get; private set; }
+
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            return new AudioClip { name = name, length = (float)lengthSamples / frequency };
+        }
+    }
+}

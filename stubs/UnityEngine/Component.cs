@@ -1,0 +1,36 @@
+// Unity engine stand-in: a part of a GameObject.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject go;
+
+        public GameObject gameObject
+        {
+            get { return go; }
+        }
+
+        public Transform transform
+        {
+            get { return go.transform; }
+        }
+
+        public override string name
+        {
+            get { return go.name; }
+            set { go.name = value; }
+        }
+
+        public T GetComponent<T>()
+        {
+            return go.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return go.GetComponent(type);
+        }
+    }
+}

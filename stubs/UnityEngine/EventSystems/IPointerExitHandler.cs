@@ -1,0 +1,8 @@
+// Unity engine stand-in: a pointer event interface; EngineHost delivers it as Unity's EventSystem does.
+namespace UnityEngine.EventSystems
+{
+    public interface IPointerExitHandler : IEventSystemHandler
+    {
+        void OnPointerExit(PointerEventData eventData);
+    }
+}

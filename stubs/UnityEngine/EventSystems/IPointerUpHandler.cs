@@ -1,0 +1,8 @@
+// Unity engine stand-in: a pointer event interface; EngineHost delivers it as Unity's EventSystem does.
+namespace UnityEngine.EventSystems
+{
+    public interface IPointerUpHandler : IEventSystemHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+}

@@ -1,0 +1,5 @@
+// Unity engine stand-in: a listener of a UnityEvent.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+}

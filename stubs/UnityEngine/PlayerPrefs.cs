@@ -1,0 +1,32 @@
+// Unity engine stand-in: the saved preferences, kept in memory.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public static int GetInt(string key, int defaultValue)
+        {
+            object v;
+            return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
+        }
+
+        public static void SetInt(string key, int value)
+        {
+            values[key] = value;
+        }
+
+        public static string GetString(string key, string defaultValue)
+        {
+            object v;
+            return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            values[key] = value;
+        }
+    }
+}

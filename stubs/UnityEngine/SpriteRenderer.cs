@@ -1,0 +1,11 @@
+// Unity engine stand-in: a sprite on screen, with its colour (alpha included) and flips.
+namespace UnityEngine
+{
+    public class SpriteRenderer : Renderer
+    {
+        public Color color = Color.white;
+        public Sprite sprite;
+        public bool flipX;
+        public bool flipY;
+    }
+}
