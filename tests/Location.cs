@@ -91,6 +91,23 @@ public class Location
         Run(0.02f);
     }
 
+    /// <summary>What the game prints (its sounds among it) while it plays.</summary>
+    public static string Output(System.Action play)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        try
+        {
+            play();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
     public bool Completed
     {
         get { return PreferencesManager.Instance.GetProgress() == level; }
