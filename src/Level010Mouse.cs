@@ -18,7 +18,8 @@ public class Level010Mouse : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         IsUsed = true;
-        // Forcing alpha 1 here does not cancel the pending fade-out, which can still hide it.
+        // The pending fade-out is killed first, so the caught mouse stays shown.
+        GetComponent<SpriteRenderer>().DOKill();
         GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
     }
 
