@@ -158,6 +158,123 @@ public class Levels004To020Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level011()
+    {
+        Location l = new Location(11);
+        Level011Oil oil = l.Add<Level011Oil>("Oil", 0, 1, 0);
+        oil.screwEntity = l.Add<Entity>("Screw", -2, -1);
+        oil.bottleEntityEmpty = l.Add<Entity>("Bottle", -1, -1);
+        oil.bottleEntityFull = l.Add<Entity>("FullBottle", 0, 0.5f, 0, false);
+        oil.screwHole = l.Add("ScrewHole", 0.5f, 1, 1, false).transform;
+        Level011Lever lever = l.Add<Level011Lever>("Lever", 2, 0);
+        lever.rustyLever = l.Add("Rusty", 2, 0, 1, false).GetComponent<SpriteRenderer>();
+        lever.leverOff = l.Add("LeverOff", 2, 0, 0, false).GetComponent<SpriteRenderer>();
+        lever.leverOn = l.Add("LeverOn", 2, 0, 0, false).GetComponent<SpriteRenderer>();
+        lever.oilBottleFull = oil.bottleEntityFull;
+        lever.controller = l.controller;
+        lever.door = l.Add("Door", 0, 0, 1, false).transform;
+        lever.oilParts = l.Add<ParticleSystem>("OilParts", 2, 0, 1, false);
+        l.Start();
+        Location.Tap("Screw", 0.6f);
+        Location.Tap("Bottle", 0.6f);
+        Location.Use("Screw", "Oil", 2.1f);
+        Location.Use("Bottle", "Oil", 2.6f);
+        Location.Use("FullBottle", "Lever", 1.2f);
+        Location.Tap("Lever", 1.4f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level012()
+    {
+        Location l = new Location(12);
+        Level012ShakePhone shelf = l.Add<Level012ShakePhone>("Shelf", 1, 1, 1, false);
+        shelf.box = l.Add("Box", 1, 1, 1, false);
+        shelf.dropedBox = l.Add("DroppedBox", 0.5f, 0.5f, 0, false);
+        shelf.card = l.Add<Entity>("Card", 0.5f, 0, 0, false).gameObject;
+        Level012CodeLock codeLock = l.Add<Level012CodeLock>("CodeLock", -1, 0);
+        codeLock.controller = l.controller;
+        codeLock.cardEntity = shelf.card.GetComponent<Entity>();
+        codeLock.codeLock = codeLock.transform;
+        l.Start();
+        Location.Shake();
+        Location.Run(1.2f);
+        Location.Tap("Card", 0.6f);
+        Location.Use("Card", "CodeLock", 2.2f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level013()
+    {
+        Location l = new Location(13);
+        Level013Hole hole = l.Add<Level013Hole>("Hole", 0, 0);
+        hole.torchEntity = l.Add<Entity>("Torch", -2, -1);
+        hole.torch = l.Add("TorchIn", 0, 0, 0, false).GetComponent<SpriteRenderer>();
+        hole.torchLight = l.Add("TorchLight", 0, 0, 0, false).GetComponent<SpriteRenderer>();
+        hole.blackHole = l.Add("BlackHole", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        hole.redBtn = l.Add("RedButton", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        hole.door = l.Add("Door", 0, 2, 1, false).transform;
+        hole.controller = l.controller;
+        l.Start();
+        Location.Tap("Torch", 0.6f);
+        Location.Use("Torch", "Hole", 0.6f);
+        Location.Tap("Hole", 1.6f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level014()
+    {
+        Location l = new Location(14);
+        Level014Magnet area = l.Add<Level014Magnet>("MagnetArea", 0, 0);
+        area.magnete = l.Add("Magnete", 0, 2, 1, false).transform;
+        area.magneteEntity = l.Add<Entity>("Magnet", -2, -1);
+        area.keyEntity = l.Add<Entity>("Key", 1.5f, -1, 1, false);
+        Level014Door door = l.Add<Level014Door>("Door", -2, 1);
+        door.controller = l.controller;
+        door.keyEntity = area.keyEntity;
+        l.Start();
+        Location.Tap("Magnet", 0.6f);
+        Location.Select("Magnet");
+        EngineHost.Press(Location.Find("MagnetArea"));
+        Location.Run(0.1f);
+        EngineHost.MoveTo(new Vector2(1.5f, -1));
+        Location.Run(0.1f);
+        EngineHost.Release();
+        Location.Run(0.6f);
+        Location.Use("Key", "Door", 1.2f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level015()
+    {
+        Location l = new Location(15);
+        Level015Eye eye = l.Add<Level015Eye>("Eye", 0, 2, 1, false);
+        eye.top = l.Add("TopLid", 0, 2.2f, 1, false).transform;
+        eye.bottom = l.Add("BottomLid", 0, 1.8f, 1, false).transform;
+        eye.teddy = l.Add("Teddy", 0, 0, 1, false);
+        eye.knife = l.Add("KnifeShown", 1, 0, 1, false);
+        eye.cover = l.Add("Cover", 0, 0, 1, false);
+        eye.knifeEntity = l.Add<Entity>("Knife", 1, -1);
+        foreach (GameObject go in new[] { eye.teddy, eye.knife, eye.cover, eye.knifeEntity.gameObject }) go.SetActive(false);
+        Level015Pillow pillow = l.Add<Level015Pillow>("Pillow", -1, 0, 0);
+        pillow.knifeEntity = eye.knifeEntity;
+        pillow.keyEntity = l.Add<Entity>("Key", -1, 0.2f, 0, false);
+        Level015Door door = l.Add<Level015Door>("Door", 2, 0);
+        door.keyEntity = pillow.keyEntity;
+        door.controller = l.controller;
+        l.Start();
+        Location.Run(15.5f);
+        Location.Tap("Knife", 0.6f);
+        Location.Use("Knife", "Pillow", 1.8f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Door", 1);
+        Assert.True(l.Completed);
+    }
+
     private static void Keys(Location l, Keyboard pad, string code)
     {
         pad.password = code;
