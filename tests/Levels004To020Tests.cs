@@ -275,6 +275,128 @@ public class Levels004To020Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level016()
+    {
+        Location l = new Location(16);
+        Level016Button button = l.Add<Level016Button>("Button", 2, 0);
+        button.screenParts = new SpriteRenderer[4];
+        for (int i = 0; i < 4; i++)
+        {
+            button.screenParts[i] = l.Add("Part" + i, 2, i + 1, 0, false).GetComponent<SpriteRenderer>();
+        }
+        Level016Keyboard pad = l.Add<Level016Keyboard>("Pad", -1, 0);
+        Keys(l, pad, "2805");
+        button.keyController = pad;
+        pad.btnController = button;
+        pad.door = l.Add("Door", 0, 2, 1, false).transform;
+        l.Start();
+        for (int i = 0; i < 4; i++)
+        {
+            Location.Tap("Button", 0.2f);
+        }
+        Location.Type("Pad", "2805");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level017()
+    {
+        Location l = new Location(17);
+        Level017Reactor reactor = l.Add<Level017Reactor>("Reactor", 0, 0);
+        reactor.reactorCap = l.Add("Cap", 0, 0.5f, 1, false).transform;
+        Level017Battery battery = l.Add<Level017Battery>("Battery", 2, 2);
+        battery.transform.localScale = Vector3.zero;
+        battery.topBounce = 0.5f;
+        battery.bottomBounce = -1;
+        battery.reactor = reactor.GetComponent<Collider2D>();
+        reactor.battery = battery.transform;
+        reactor.door = l.Add("Door", 0, 2, 1, false).transform;
+        reactor.batteryEntity = l.Add<Entity>("BatteryItem", -2, -1);
+        reactor.controller = l.controller;
+        l.Start();
+        Location.Tap("BatteryItem", 0.6f);
+        Location.Tap("Reactor", 1);
+        Location.Use("BatteryItem", "Reactor", 1);
+        EngineHost.Drag(Location.Find("Battery"), new Vector2(-0.25f, -0.2f), new Vector2(-0.25f, 0.5f));
+        Location.Run(0.6f);
+        Location.Tap("Reactor", 2.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level018()
+    {
+        Location l = new Location(18);
+        Level018CircleController circles = l.Add<Level018CircleController>("Circles", 0, 0, 1, false);
+        circles.numbers = l.Add("Numbers", 0, 2, 1, false).GetComponent<SpriteRenderer>();
+        circles.controller = l.controller;
+        int[,] steps = { { 90, 180 }, { 60, 120 }, { 120, 0 } };
+        circles.circles = new Level018Circle[3];
+        for (int i = 0; i < 3; i++)
+        {
+            circles.circles[i] = l.Add<Level018Circle>("Circle" + i, i - 1, 0);
+            circles.circles[i].angle = steps[i, 0];
+            circles.circles[i].validAngle = steps[i, 1];
+            circles.circles[i].circleController = circles;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            for (int k = 0; k < (360 - steps[i, 1]) / steps[i, 0]; k++)
+            {
+                Location.Tap("Circle" + i, 0.3f);
+            }
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level019()
+    {
+        Location l = new Location(19);
+        Level019LeverController levers = l.Add<Level019LeverController>("Levers", 0, 0, 1, false);
+        levers.controller = l.controller;
+        levers.leftLever = Lever(l, levers, "LeftLever", "LeftDesk", -1);
+        levers.rightLever = Lever(l, levers, "RightLever", "RightDesk", 1);
+        l.Start();
+        foreach (string side in new[] { "Left", "Right" })
+        {
+            Location.Tap(side + "Lever");
+            EngineHost.SetAcceleration(new Vector3(side == "Left" ? -0.5f : 0.5f, 0, -0.87f));
+            Location.Run(1.8f);
+            EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+            Location.Tap(side + "Lever");
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level020()
+    {
+        Location l = new Location(20);
+        Entity knife = l.Add<Entity>("Knife", -2, -1);
+        Level020DoorCover cover = l.Add<Level020DoorCover>("DoorCover", 0, 2);
+        cover.puttyKnife = knife;
+        Level020Keyboard pad = l.Add<Level020Keyboard>("Pad", -1, -1);
+        Keys(l, pad, "3141");
+        pad.hideElements = new[] { cover.GetComponent<SpriteRenderer>() };
+        pad.btnController = pad.GetComponent<Collider2D>();
+        pad.puttyKnife = knife;
+        l.Start();
+        Location.Tap("Knife", 0.6f);
+        Location.Select("Knife");
+        Vector2[] path = new Vector2[110];
+        for (int i = 0; i < path.Length; i++)
+        {
+            path[i] = new Vector2(i % 2 * 0.5f, 2);
+        }
+        EngineHost.Drag(Location.Find("DoorCover"), path);
+        Location.Type("Pad", "3141");
+        Assert.True(l.Completed);
+    }
+
     private static void Keys(Location l, Keyboard pad, string code)
     {
         pad.password = code;
@@ -283,5 +405,16 @@ public class Levels004To020Tests
         {
             l.Add(i.ToString(), i % 3 * 0.3f, -i / 3 * 0.3f, 1, true, pad.transform);
         }
+    }
+
+    private static Level019Lever Lever(Location l, Level019LeverController levers, string name, string desk, float x)
+    {
+        Level019Lever lever = l.Add<Level019Lever>(name, x, -1);
+        lever.upLeverSprite = new Sprite { name = "up" };
+        lever.downLeverSprite = new Sprite { name = "down" };
+        lever.GetComponent<SpriteRenderer>().sprite = lever.upLeverSprite;
+        lever.desk = l.Add(desk, 0, 0, 1, false).transform;
+        lever.leverController = levers;
+        return lever;
     }
 }
