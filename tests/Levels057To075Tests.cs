@@ -280,5 +280,189 @@ public class Levels057To075Tests
         Location.Tap("Square3", 0.5f);
         Assert.True(level.Completed);
     }
+
+    [Fact]
+    public void Level066()
+    {
+        Location level = new Location(66);
+        Level066CircleController rings = level.Add<Level066CircleController>("Rings", 0, 0, 1, false);
+        rings.controller = level.controller;
+        rings.door = level.Add("Door", 0, 3).transform;
+        rings.hideElements = new[] { rings.GetComponent<SpriteRenderer>() };
+        rings.circles = new Transform[2];
+        rings.parts = new Level066Part[7];
+        Vector2[] slots = { new Vector2(0, 1), new Vector2(-1, 0), new Vector2(0, -1) };
+        // After A, B, A x3, B x3: P0 goes to B's top, A3 to the centre, B3 to A's bottom
+        Vector2[] valid = { new Vector2(1, 2.21f), new Vector2(0, 1.21f), new Vector2(-1, 0.21f) };
+        float[] turns = { 90, 0, 0, 270, 0, 0, 0 };
+        for (int r = 0; r < 2; r++)
+        {
+            Level066Circle ring = level.Add<Level066Circle>("Ring" + r, r * 2 - 1, 1.21f);
+            ring.circleController = rings;
+            rings.circles[r] = ring.transform;
+            for (int i = 0; i < 3; i++)
+            {
+                Vector2 slot = r == 0 ? slots[i] : Vector2.zero - slots[i];
+                rings.parts[1 + r * 3 + i] = level.Add<Level066Part>("Part" + r + i, slot.x, slot.y, 1, false, ring.transform);
+            }
+        }
+        rings.parts[0] = level.Add<Level066Part>("Part", 0, 1.21f, 1, false);
+        for (int i = 0; i < 7; i++)
+        {
+            rings.parts[i].validPos = rings.parts[i].transform.position;
+            rings.parts[i].transform.eulerAngles = new Vector3(0, 0, turns[i]);
+        }
+        rings.parts[0].validPos = valid[0];
+        rings.parts[3].validPos = valid[1];
+        rings.parts[6].validPos = valid[2];
+        level.Start();
+        foreach (int r in new[] { 0, 1, 0, 0, 0, 1, 1, 1 }) Location.Tap("Ring" + r, 0.6f);
+        Location.Run(3);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level067()
+    {
+        Location level = new Location(67);
+        Entity gloves = level.Add<Entity>("Gloves", 1.5f, 1.5f, 1, false);
+        gloves.transform.eulerAngles = new Vector3(0, 0, 60);
+        gloves.gameObject.AddComponent<Level067ShakePhone>();
+        Level067DragAcidBox box = level.Add<Level067DragAcidBox>("AcidBox", 1.2f, -0.7f);
+        Level067Acid acid = level.Add<Level067Acid>("OpenedAcidBox", 1.2f, -0.7f, 0, false);
+        box.openedAcidBox = acid.GetComponent<SpriteRenderer>();
+        acid.gloves = gloves;
+        acid.gloveWithAcid = level.Add<Entity>("GloveWithAcid", 0, 0, 0, false);
+        Level067Button button = level.Add<Level067Button>("Button", -1, 0);
+        button.gloveWithAcid = acid.gloveWithAcid;
+        button.acidOnDoor = level.Add("AcidOnDoor", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
+        button.panel = level.Add("Panel", -1, 0, 1, false).GetComponent<SpriteRenderer>();
+        button.door = level.Add("Door", 0, 0, 1, false).transform;
+        button.controller = level.controller;
+        level.Start();
+        Location.Shake();
+        Location.Run(1);
+        Location.Tap("Gloves", 0.6f);
+        EngineHost.Drag(Location.Find("AcidBox"), new Vector2(1.2f, 1), new Vector2(1.2f, 2));
+        Location.Run(1);
+        Location.Use("Gloves", "OpenedAcidBox", 0.1f);
+        Location.Use("GloveWithAcid", "Button", 2);
+        Location.Tap("Button", 2);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level068()
+    {
+        Location level = new Location(68);
+        Entity chainItem = level.Add<Entity>("ChainItem", 2, -2);
+        Entity key = level.Add<Entity>("Key", 0.75f, 0.7f, 1, false);
+        Level068Chain pivot = level.Add<Level068Chain>("Hook", 0, 2);
+        pivot.chainEntity = chainItem;
+        pivot.chain = level.Add("Chain", 0, -0.75f, 0, false, pivot.transform).GetComponent<SpriteRenderer>();
+        pivot.weight = level.Add("WeightOnChain", 0, -1.5f, 0, false, pivot.transform).transform;
+        pivot.safe = level.Add("Safe", 0.75f, 0.7f, 1, false).transform;
+        pivot.closedSafeDoor = pivot.safe.GetComponent<SpriteRenderer>();
+        pivot.openedSafeDoor = level.Add("OpenedSafe", 0.75f, 0.7f, 0, false).GetComponent<SpriteRenderer>();
+        pivot.keyEntity = key.GetComponent<Collider2D>();
+        Level068Weight weight = level.Add<Level068Weight>("Weight", -2, -1.2f);
+        weight.weightOnChain = pivot.weight.GetComponent<SpriteRenderer>();
+        weight.chain = pivot;
+        Level068Lock lockTarget = level.Add<Level068Lock>("Lock", -2, 1);
+        lockTarget.keyEntity = key;
+        lockTarget.controller = level.controller;
+        lockTarget.hideElements = new[] { lockTarget.GetComponent<SpriteRenderer>() };
+        level.Start();
+        Location.Tap("ChainItem", 0.6f);
+        Location.Use("ChainItem", "Hook", 0.6f);
+        EngineHost.Drag(Location.Find("Weight"), new Vector2(-1, 0), new Vector2(0, 0.5f));
+        Location.Run(0.5f);
+        for (int i = 1; i <= 8; i++)
+        {
+            EngineHost.SetAcceleration(new Vector3(i * 0.1f, 0, -1));
+            Location.Run(0.02f);
+        }
+        EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+        Location.Run(1);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Lock", 1.5f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level069()
+    {
+        Location level = new Location(69);
+        Entity hammer = level.Add<Entity>("Hammer", 2, -2);
+        Level069Hemlet helmet = level.Add<Level069Hemlet>("Helmet", -2, 2);
+        helmet.hemlet2 = new Sprite { name = "helmet2" };
+        helmet.hammer = hammer;
+        helmet.rogEntity = level.Add<Entity>("Horn", -2, 2, 0, false);
+        Entity bag = level.Add<Entity>("BagWithWater", 0, -1, 0, false);
+        Level069Hole hole = level.Add<Level069Hole>("Hole", 0, 0, 0);
+        hole.rogEntity = helmet.rogEntity;
+        hole.water = level.Add("Water", 0, -0.5f, 0, false).GetComponent<SpriteRenderer>();
+        hole.splatWater = level.Add("Splat", 0, -0.5f, 0, false).GetComponent<SpriteRenderer>();
+        hole.bag = level.Add("Bag", 0, -1, 1, false).GetComponent<SpriteRenderer>();
+        hole.bagWithWater = bag.GetComponent<SpriteRenderer>();
+        Entity key = level.Add<Entity>("Key", 2, 1, 0, false);
+        Level069Flame flame = level.Add<Level069Flame>("Flame", 2, 1);
+        flame.bagWithWaterEntity = bag;
+        flame.key = key.GetComponent<SpriteRenderer>();
+        flame.bagWithWater = level.Add("BagOnFlame", 2, 1.5f, 0, false).GetComponent<SpriteRenderer>();
+        flame.waterSplat = level.Add("FlameSplat", 2, 1, 0, false).GetComponent<SpriteRenderer>();
+        flame.steam = flame.gameObject.AddComponent<ParticleSystem>();
+        Level069Lock lockA = level.Add<Level069Lock>("LockA", -1, -2);
+        Level069Lock lockB = level.Add<Level069Lock>("LockB", 1, -2);
+        SpriteRenderer locker = level.Add("Locker", 0, -2, 1, false).GetComponent<SpriteRenderer>();
+        foreach (Level069Lock l in new[] { lockA, lockB })
+        {
+            l.keyEntity = key;
+            l.nextLock = l == lockA ? lockB : lockA;
+            l.locker = locker;
+            l.controller = level.controller;
+        }
+        level.Start();
+        Location.Tap("Hammer", 0.6f);
+        Location.Use("Hammer", "Helmet", 1.5f);
+        Location.Use("Horn", "Hole", 4.5f);
+        Location.Tap("BagWithWater", 0.6f);
+        Location.Use("BagWithWater", "Flame", 1.5f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "LockA", 1.5f);
+        Location.Tap("LockB", 1);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level070()
+    {
+        Location level = new Location(70);
+        Level070RobotController robot = level.Add<Level070RobotController>("Robot", 0, 1);
+        robot.hand = level.Add("Hand", 1, 1, 1, false).GetComponent<SpriteRenderer>();
+        robot.handWithKey = level.Add("HandWithKey", 1, 1, 0, false).GetComponent<SpriteRenderer>();
+        robot.key = level.Add<Entity>("Key", 1, 1, 0, false).GetComponent<SpriteRenderer>();
+        robot.parts = new Level070Part[3];
+        for (int i = 0; i < 3; i++)
+        {
+            robot.parts[i] = level.Add<Level070Part>("Part" + i, i - 1, -2, i == 0 ? 0 : 1, i > 0);
+            robot.parts[i].robotPart = level.Add("RobotPart" + i, 0, i, 0, false).GetComponent<SpriteRenderer>();
+            robot.parts[i].robot = robot;
+        }
+        Level070ShakePhone shake = level.Add<Level070ShakePhone>("Shelf", -2, 2, 1, false);
+        shake.cover = level.Add("Cover", -2, 2, 0, false).GetComponent<SpriteRenderer>();
+        shake.backet = level.Add("Backet", -2, 2, 0, false).GetComponent<SpriteRenderer>();
+        shake.footPart = robot.parts[0].GetComponent<SpriteRenderer>();
+        Level070Door door = level.Add<Level070Door>("Door", -2, 0);
+        door.keyEntity = robot.key.GetComponent<Entity>();
+        door.controller = level.controller;
+        level.Start();
+        Location.Shake();
+        Location.Run(0.6f);
+        for (int i = 0; i < 3; i++) Location.Tap("Part" + i, 0.2f);
+        Location.Run(4);
+        Location.Use("Key", "Door", 2);
+        Assert.True(level.Completed);
+    }
 }
 
