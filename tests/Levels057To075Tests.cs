@@ -464,5 +464,92 @@ public class Levels057To075Tests
         Location.Use("Key", "Door", 2);
         Assert.True(level.Completed);
     }
+
+    [Fact]
+    public void Level071()
+    {
+        Location level = new Location(71);
+        Level071ButtonsController door = level.Add<Level071ButtonsController>("Door", 0, 0, 1, false);
+        door.controller = level.controller;
+        door.buttons = new Level071Button[4];
+        for (int i = 0; i < 4; i++)
+        {
+            door.buttons[i] = level.Add<Level071Button>("Button" + i, i - 1.5f, -2);
+            door.buttons[i].validColor = (i + 1) % 4;
+            door.buttons[i].btnController = door;
+        }
+        level.Start();
+        for (int i = 0; i < 4; i++)
+        {
+            for (int n = 0; n <= i; n++) Location.Tap("Button" + i, 0.1f);
+        }
+        Location.Run(2);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level072()
+    {
+        Location level = new Location(72);
+        Level072ShakePhone box = level.Add<Level072ShakePhone>("Box", 0, 2, 1, false);
+        box.boxOnFloor = level.Add("BoxOnFloor", -0.5f, -0.5f, 0, false).GetComponent<SpriteRenderer>();
+        Entity knife = level.Add<Entity>("Knife", -1, -1, 0, false);
+        Entity cutter = level.Add<Entity>("Cutter", 1, -1, 0, false);
+        knife.combineWith = cutter;
+        knife.combineResult = level.Add<Entity>("LaserCutter", 0, 0, 0, false);
+        box.knife = knife.GetComponent<SpriteRenderer>();
+        box.cuter = cutter.GetComponent<SpriteRenderer>();
+        Level072Chain chain = level.Add<Level072Chain>("Chain", 0, 1);
+        chain.cuterWithLaser = knife.combineResult;
+        chain.dust = chain.gameObject.AddComponent<ParticleSystem>();
+        chain.alienDust = level.Add("Alien", 1, 1, 1, false).AddComponent<ParticleSystem>();
+        chain.alien = chain.alienDust.GetComponent<SpriteRenderer>();
+        chain.door = level.Add("Door", 0, 1, 1, false).GetComponent<SpriteRenderer>();
+        chain.controller = level.controller;
+        level.Start();
+        Location.Shake();
+        Location.Run(1);
+        Location.Tap("Knife", 0.6f);
+        Location.Tap("Cutter", 0.6f);
+        Location.Select("Knife");
+        Location.Select("Cutter");
+        Location.Use("LaserCutter", "Chain", 13);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level073()
+    {
+        Location level = new Location(73);
+        Level073TillPhone panel = level.Add<Level073TillPhone>("Panel", 0, 2, 1, false);
+        Entity battery = level.Add<Entity>("Battery", 1, 0, 1, false);
+        Level073Button button = level.Add<Level073Button>("Button", 1, 2);
+        button.cap = level.Add("Cap", 1, 0, 1, false).transform;
+        button.battary = battery.GetComponent<Collider2D>();
+        button.tillController = panel;
+        Level073Drone drone = level.Add<Level073Drone>("Drone", -1, 0);
+        drone.battaryEntity = battery;
+        drone.openedDrone = level.Add("OpenedDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        drone.battaryInDrone = level.Add("BatteryInDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        drone.title = level.Add("Title", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
+        Level073Keyboard keyboard = level.Add<Level073Keyboard>("Keyboard", 0, -2);
+        keyboard.controller = level.controller;
+        keyboard.password = "4719";
+        keyboard.door = level.Add("Door", 0, 3, 1, false).transform;
+        for (int i = 0; i < 10; i++) level.Add(i.ToString(), i % 5 * 0.4f - 0.8f, i / 5 * 0.4f, 1, false, keyboard.transform);
+        level.Start();
+        EngineHost.SetAcceleration(new Vector3(0.5f, 0, -0.85f));
+        Location.Run(0.6f);
+        Location.Tap("Button", 0.6f);
+        EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+        Location.Tap("Battery", 0.6f);
+        Location.Tap("Drone", 0.6f);
+        Location.Use("Battery", "Drone", 1.5f);
+        Location.Tap("Drone", 1);
+        Assert.Equal(1, Location.Find<SpriteRenderer>("Title").color.a);
+        Location.Type("Keyboard", "4719");
+        Location.Run(1.5f);
+        Assert.True(level.Completed);
+    }
 }
 
