@@ -475,13 +475,13 @@ public class Levels057To075Tests
         for (int i = 0; i < 4; i++)
         {
             door.buttons[i] = level.Add<Level071Button>("Button" + i, i - 1.5f, -2);
-            door.buttons[i].validColor = (i + 1) % 4;
+            door.buttons[i].validColor = i % 3 + 1;
             door.buttons[i].btnController = door;
         }
         level.Start();
         for (int i = 0; i < 4; i++)
         {
-            for (int n = 0; n <= i; n++) Location.Tap("Button" + i, 0.1f);
+            for (int n = 0; n <= i % 3; n++) Location.Tap("Button" + i, 0.1f);
         }
         Location.Run(2);
         Assert.True(level.Completed);
@@ -549,6 +549,91 @@ public class Levels057To075Tests
         Assert.Equal(1, Location.Find<SpriteRenderer>("Title").color.a);
         Location.Type("Keyboard", "4719");
         Location.Run(1.5f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level074()
+    {
+        Location level = new Location(74);
+        Random.InitState(74);
+        Level074Hit stump = level.Add<Level074Hit>("Stump", 0, -1);
+        stump.axeEntity = level.Add<Entity>("Axe", -2, 2);
+        stump.key = level.Add<Entity>("Key", 0, -1.5f, 0, false).GetComponent<SpriteRenderer>();
+        stump.logs = new Transform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            Level074Log log = level.Add<Level074Log>("Log" + i, 1 + i, 0);
+            log.gameObject.AddComponent<Rigidbody2D>();
+            log.stump = stump.transform;
+            log.hitController = stump;
+            log.halfController = level.Add<Level074LogHalf>("Halves" + i, 0, 0, 1, false);
+            log.halfController.halfs = new Rigidbody2D[2];
+            for (int h = 0; h < 2; h++)
+            {
+                log.halfController.halfs[h] = level.Add<Rigidbody2D>("Half" + i + h, h - 0.5f, -0.7f, 0, false);
+                log.halfController.halfs[h].isKinematic = true;
+            }
+            stump.logs[i] = log.transform;
+        }
+        Level074Door door = level.Add<Level074Door>("Door", -2, 0);
+        door.keyEntity = stump.key.GetComponent<Entity>();
+        door.controller = level.controller;
+        level.Start();
+        Location.Tap("Axe", 0.6f);
+        Location.Select("Axe");
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Drag(Location.Find("Log" + i), new Vector2(0, -0.7f));
+            EngineHost.Frame();
+            EngineHost.Press(Location.Find("Stump"), 0, new Vector2(0, 0.5f));
+            EngineHost.Frame();
+            EngineHost.MoveTo(new Vector2(0, -1));
+            EngineHost.Frame();
+            EngineHost.Release();
+            Location.Run(0.5f);
+        }
+        Location.Run(0.6f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Door", 1.5f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level075()
+    {
+        Location level = new Location(75);
+        Level075Loup holder = level.Add<Level075Loup>("Holder", 0, 1);
+        Entity[] parts = new Entity[3];
+        SpriteRenderer[] placed = new SpriteRenderer[3];
+        for (int i = 0; i < 3; i++)
+        {
+            parts[i] = level.Add<Entity>("LoupPart" + i, i - 1, -2);
+            placed[i] = level.Add("PlacedPart" + i, 0.4f, 1.1f, 0, false).GetComponent<SpriteRenderer>();
+        }
+        holder.part = parts[0];
+        holder.part1 = parts[1];
+        holder.part2 = parts[2];
+        holder.loupPart = placed[0];
+        holder.loupPart1 = placed[1];
+        holder.loupPart2 = placed[2];
+        holder.loupEntity = level.Add<Entity>("Loup", 0.4f, 1.1f, 0, false).GetComponent<SpriteRenderer>();
+        Level075Tip tip = level.Add<Level075Tip>("Tip", 2, 2, 0);
+        tip.loupEntity = holder.loupEntity.GetComponent<Entity>();
+        Level075Keyboard keyboard = level.Add<Level075Keyboard>("Keyboard", 0, -1);
+        keyboard.controller = level.controller;
+        keyboard.password = "8306";
+        for (int i = 0; i < 10; i++) level.Add(i.ToString(), i % 5 * 0.4f - 0.8f, i / 5 * 0.4f - 1, 1, false, keyboard.transform);
+        level.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            Location.Tap("LoupPart" + i, 0.6f);
+            Location.Use("LoupPart" + i, "Holder", 1.5f);
+        }
+        Location.Run(1);
+        Location.Use("Loup", "Tip", 1);
+        Location.Type("Keyboard", "8306");
+        Location.Run(1.2f);
         Assert.True(level.Completed);
     }
 }
