@@ -130,4 +130,83 @@ public class Levels021To038Tests
         Location.Use("Key", "Door", 1.2f);
         Assert.True(level.Completed);
     }
+
+    [Fact]
+    public void Level025()
+    {
+        Location level = new Location(25);
+        Level025Door door = level.Add<Level025Door>("Door", 0, 2);
+        door.controller = level.controller;
+        door.labirint = level.Add("Maze", 0, 0, 1, false).transform;
+        door.labirint.localScale = new Vector3(0.23f, 0.23f, 1);
+        Level025Point ball = level.Add<Level025Point>("Ball", 0, -1);
+        ball.doorController = door;
+        door.point = ball.gameObject.AddComponent<Rigidbody2D>();
+        door.point.gravityScale = 0;
+        door.point.isKinematic = true;
+        level.Start();
+        Location.Tap("Door", 0.6f);
+        EngineHost.SetAcceleration(new Vector3(0, 1, 0));
+        Location.Run(3);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level026()
+    {
+        Location level = new Location(26);
+        Level026Hole hole = level.Add<Level026Hole>("Hole", 0, 0);
+        hole.ballEntity = level.Add<Entity>("BallItem", -2, 2);
+        Level026Ball ball = level.Add<Level026Ball>("Ball", 0, 0);
+        ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        ball.gameObject.SetActive(false);
+        ball.controller = level.controller;
+        ball.door = level.Add("Door", 0, 3).transform;
+        ball.button = level.Add("Button", 1.8f, 1.5f).transform;
+        hole.ball = ball.transform;
+        level.Start();
+        Location.Tap("BallItem", 0.6f);
+        Location.Use("BallItem", "Hole", 1);
+        EngineHost.SetAcceleration(new Vector3(1, 1, 0));
+        Location.Run(3);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level027()
+    {
+        Location level = new Location(27);
+        Level027WhitePoint ball = level.Add<Level027WhitePoint>("Ball", 0, 0);
+        ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        ball.redPoints = new[] { level.Add("Red", 1, -1).transform };
+        ball.greenPoint = level.Add("Green", 1, 1).transform;
+        ball.door = level.Add("Door", 0, 3).transform;
+        ball.controller = level.controller;
+        level.Start();
+        Location.Run(1);
+        EngineHost.SetAcceleration(new Vector3(1, 1, 0));
+        Location.Run(2.5f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level028()
+    {
+        Location level = new Location(28);
+        Entity key = level.Add<Entity>("Key", 2, -2, 1, false);
+        Level028LampController lamp = level.Add<Level028LampController>("Lamp", -2, 0);
+        lamp.rend = level.Add("Darkness", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        lamp.key = key.GetComponent<Collider2D>();
+        Level028Door door = level.Add<Level028Door>("Door", 0, 2);
+        door.keyEntity = key;
+        door.controller = level.controller;
+        door.lamp = lamp;
+        door.darkness = lamp.rend;
+        level.Start();
+        EngineHost.Drag(Location.Find("Lamp"), new Vector2(-1, -2), new Vector2(1, -3), new Vector2(2, -3));
+        Location.Run(0.1f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Door", 0.1f);
+        Assert.True(level.Completed);
+    }
 }
