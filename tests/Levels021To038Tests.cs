@@ -209,4 +209,160 @@ public class Levels021To038Tests
         Location.Use("Key", "Door", 0.1f);
         Assert.True(level.Completed);
     }
+
+    [Fact]
+    public void Level029()
+    {
+        Location level = new Location(29);
+        Entity item = level.Add<Entity>("PokerItem", -2, 2);
+        Level029Poker area = level.Add<Level029Poker>("Area", 0, 0);
+        area.pokerEntity = item;
+        area.poker = level.Add("Poker", 0, 0, 1, false).transform;
+        area.poker.gameObject.SetActive(false);
+        area.fire = level.Add("Fire", 1, 0, 1, false).transform;
+        area.hot = level.Add("Hot", 0, 0, 0, false).GetComponent<SpriteRenderer>();
+        SpriteRenderer ice = level.Add("Ice", -1, 0, 1, false).GetComponent<SpriteRenderer>();
+        area.handles = new[] { ice.transform };
+        Level029Handle handle = level.Add<Level029Handle>("Handle", -1, -1);
+        handle.ice = ice;
+        handle.handle = handle.GetComponent<SpriteRenderer>();
+        Level029HandleController handles = level.Add<Level029HandleController>("Handles");
+        handles.handles = new[] { handle };
+        handles.pokerEntity = item;
+        handles.controller = level.controller;
+        handle.handleController = handles;
+        level.Start();
+        Location.Tap("PokerItem", 0.6f);
+        Location.Select("PokerItem");
+        EngineHost.Press(Location.Find("Area"), 0, new Vector2(-0.3f, -0.3f));
+        Location.Run(2.1f);
+        EngineHost.MoveTo(new Vector2(-2.3f, -0.3f));
+        Location.Run(2.2f);
+        EngineHost.Release();
+        Location.Tap("Handle");
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level030()
+    {
+        Location level = new Location(30);
+        Random.InitState(30);
+        Level030Udochka rod = level.Add<Level030Udochka>("Udochka", -0.89f, 0, 0, false);
+        rod.catchs = new[] { level.Add("Junk", 0, -1), level.Add<Entity>("Fish", 0, -1).gameObject };
+        rod.catchs[0].SetActive(false);
+        rod.catchs[1].SetActive(false);
+        Level030Water water = level.Add<Level030Water>("Water", 0, -1);
+        water.UdochkaEntityResult = level.Add<Entity>("Rod", -2, 2);
+        water.objects = new[] { rod.GetComponent<SpriteRenderer>() };
+        Entity key = level.Add<Entity>("Key", 2, -1, 1, false);
+        Level030Cat cat = level.Add<Level030Cat>("Cat", 2, -1);
+        cat.fishEntity = rod.catchs[1].GetComponent<Entity>();
+        cat.key = key.GetComponent<Collider2D>();
+        cat.cat = cat.GetComponent<SpriteRenderer>();
+        cat.catWithFish = level.Add("CatWithFish", 2, -1, 0, false).GetComponent<SpriteRenderer>();
+        Level030Door door = level.Add<Level030Door>("Door", 0, 2);
+        door.controller = level.controller;
+        door.keyEntity = key;
+        level.Start();
+        Location.Tap("Rod", 0.6f);
+        Location.Use("Rod", "Water", 0.6f);
+        rod = Location.Find<Level030Udochka>("Udochka");
+        for (int i = 0; i < 2; i++)
+        {
+            Location.Tap("Udochka");
+            for (int t = 0; t < 100 && !rod.isCaught; t++)
+            {
+                Location.Run(0.1f);
+            }
+            Location.Tap("Udochka", 0.6f);
+            Location.Tap("Udochka", 0.1f);
+        }
+        Location.Run(0.5f);
+        Location.Use("Fish", "Cat", 0.6f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Door", 1.2f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level031()
+    {
+        Location level = new Location(31);
+        Level031Keyboard keypad = Keypad<Level031Keyboard>(level, "4172");
+        keypad.btnController = keypad.GetComponent<Collider2D>();
+        keypad.door = level.Add("Door", 0, 2).transform;
+        level.Start();
+        Location.Type("Keypad", "4172");
+        Location.Run(1.1f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level032()
+    {
+        Location level = new Location(32);
+        Level032Light light = level.Add<Level032Light>("Lamp", 2, 2);
+        light.batteryEntity = level.Add<Level032TillPhone>("Battery", 0, 1, 1, false).gameObject.AddComponent<Entity>();
+        light.light = level.Add("Glow", 2, 2, 0, false).GetComponent<SpriteRenderer>();
+        Level032Keyboard keypad = Keypad<Level032Keyboard>(level, "905");
+        keypad.btnController = keypad.GetComponent<Collider2D>();
+        keypad.hiddeItems = new[] { light.light };
+        level.Start();
+        EngineHost.SetAcceleration(new Vector3(0.5f, 0, -0.9f));
+        Location.Run(0.2f);
+        EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+        Location.Run(1.3f);
+        Location.Tap("Battery", 0.6f);
+        Location.Use("Battery", "Lamp", 1.5f);
+        Location.Type("Keypad", "905");
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level033()
+    {
+        Location level = new Location(33);
+        Level033PointController points = level.Add<Level033PointController>("Door", 0, 2);
+        points.door = points.transform;
+        points.controller = level.controller;
+        points.points = new SpriteRenderer[6];
+        string[] names = { "LeftBtn", "RightBtn" };
+        for (int b = 0; b < 2; b++)
+        {
+            Level033Button button = level.Add<Level033Button>(names[b], b * 2 - 1, -2);
+            button.movingLine = level.Add(names[b] + "Line", b * 2 - 1, -1, 1, false).transform;
+            button.pointController = points;
+            if (b == 0) points.leftBtn = button.GetComponent<Collider2D>();
+            else points.rightBtn = button.GetComponent<Collider2D>();
+            button.points = new SpriteRenderer[3];
+            for (int i = 0; i < 3; i++)
+            {
+                button.points[i] = points.points[b * 3 + i] = level.Add(names[b] + i, b * 2 - 1, i, 0, false).GetComponent<SpriteRenderer>();
+            }
+        }
+        level.Start();
+        foreach (string name in names)
+        {
+            foreach (int frames in new[] { 4, 16, 15 })
+            {
+                Location.Tap(name, frames * 0.02f);
+                Location.Tap(name);
+            }
+        }
+        Location.Run(1.4f);
+        Assert.True(level.Completed);
+    }
+
+    private static T Keypad<T>(Location level, string code) where T : Keyboard
+    {
+        T keypad = level.Add<T>("Keypad", 0, -1);
+        keypad.controller = level.controller;
+        keypad.password = code;
+        for (int i = 0; i < 10; i++)
+        {
+            level.Add(i.ToString(), i % 3 - 1, -1 - i / 3 * 0.5f, 1, false, keypad.transform);
+        }
+        return keypad;
+    }
 }
