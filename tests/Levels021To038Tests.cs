@@ -354,6 +354,178 @@ public class Levels021To038Tests
         Assert.True(level.Completed);
     }
 
+    [Fact]
+    public void Level034()
+    {
+        Location level = new Location(34);
+        Level034Hen hen = level.Add<Level034Hen>("Hen", 0, -1.5f);
+        hen.GetComponent<Collider2D>().enabled = false;
+        hen.hen = hen.transform;
+        hen.bottomPoint = level.Add("BottomPoint", 0, -2, 1, false).transform;
+        hen.topPoint = level.Add("TopPoint", 2, -1.2f, 1, false).transform;
+        hen.bottomWheat = level.Add("BottomWheat", 0, -2, 1, false).GetComponent<SpriteRenderer>();
+        hen.topWheat = level.Add("TopWheat", 2, -1.2f, 1, false).GetComponent<SpriteRenderer>();
+        hen.shit = level.Add("Dung", 0, -1.4f, 0, false).GetComponent<SpriteRenderer>();
+        Level034Key bait = level.Add<Level034Key>("Bait", 0.5f, -1);
+        bait.hen = hen.transform;
+        bait.henWrapper = hen.GetComponent<Collider2D>();
+        Level034KeyEntity key = level.Add<Level034KeyEntity>("Key", 0, -1.4f, 0);
+        key.gameObject.AddComponent<Entity>().enabled = false;
+        key.bucket = level.Add<Entity>("Bucket", -2, 2);
+        key.rub = level.Add<Entity>("Rag", 2, 2);
+        key.shit = hen.shit;
+        hen.key = key.GetComponent<SpriteRenderer>();
+        Level034Door door = level.Add<Level034Door>("Door", 0, 2);
+        door.controller = level.controller;
+        door.keyEntity = key.GetComponent<Entity>();
+        level.Start();
+        Location.Tap("Bucket");
+        Location.Tap("Rag", 0.6f);
+        Location.Tap("Bait", 1);
+        EngineHost.Drag(Location.Find("Hen"), new Vector2(0, -2));
+        Location.Run(1.6f);
+        EngineHost.Drag(Location.Find("Hen"), new Vector2(2, -1.2f));
+        Location.Run(3);
+        Location.Use("Bucket", "Key", 0.4f);
+        Location.Use("Rag", "Key", 1.1f);
+        Location.Use("Key", "Door", 1.2f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level035()
+    {
+        Location level = new Location(35);
+        SpriteRenderer wheel = level.Add<Level035Wheel>("Wheel", 0, 1).GetComponent<SpriteRenderer>();
+        Level035Keyboard keypad = Keypad<Level035Keyboard>(level, "2857");
+        keypad.btnController = keypad.GetComponent<Collider2D>();
+        keypad.hiddeItems = new[] { wheel };
+        level.Start();
+        EngineHost.SetAcceleration(new Vector3(-0.7f, -0.7f, 0));
+        Location.Run(0.1f);
+        Location.Type("Keypad", "2857");
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level036()
+    {
+        Location level = new Location(36);
+        Transform field = level.Add("Field", 0, 7.3f, 1, false).transform;
+        Level036Door door = level.Add<Level036Door>("Screen", 0, -1);
+        door.field = field;
+        Level036HideBtn hide = level.Add<Level036HideBtn>("HideBtn", 2, -1, 1, false);
+        hide.field = field;
+        hide.door = level.Add("Door", 0, 3).transform;
+        hide.doorBtn = door.GetComponent<Collider2D>();
+        hide.controller = level.controller;
+        door.hideBtn = hide.GetComponent<Collider2D>();
+        Level036PointController points = level.Add<Level036PointController>("Points");
+        points.hideBtn = hide;
+        points.points = new Level036Point[3];
+        for (int i = 0; i < 3; i++)
+        {
+            points.points[i] = level.Add<Level036Point>("Point" + i, i - 1, -Mathf.Abs(i - 1), 1, true, field);
+            points.points[i].pointController = points;
+        }
+        Level036Point a = points.points[0], b = points.points[1], c = points.points[2];
+        points.lines = new[] { level.Add<Level036Line>("LineAB", -0.5f, -0.5f, 1, false, field), level.Add<Level036Line>("LineBC", 0.5f, -0.5f, 1, false, field) };
+        for (int i = 0; i < 2; i++)
+        {
+            points.lines[i].hasPoints = new[] { points.points[i], points.points[i + 1] };
+            points.lines[i].boldLine = level.Add("Bold" + i, 0, 0, 0, false, points.lines[i].transform).GetComponent<SpriteRenderer>();
+        }
+        points.lines[1].isRed = true;
+        a.connectionPoints = new[] { b };
+        b.connectionPoints = new[] { a, c, c };
+        c.connectionPoints = new[] { b, b };
+        a.connectionLines = new[] { points.lines[0] };
+        b.connectionLines = points.lines;
+        c.connectionLines = new[] { points.lines[1] };
+        level.Start();
+        Location.Tap("Screen", 1.1f);
+        EngineHost.Press(Location.Find("Point0"));
+        EngineHost.MoveTo(new Vector2(0, 1.2f));
+        EngineHost.MoveTo(new Vector2(1, 0.2f));
+        EngineHost.MoveTo(new Vector2(0, 1.2f));
+        EngineHost.Release();
+        Location.Run(3.2f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level037()
+    {
+        Location level = new Location(37);
+        Level037PartsController parts = level.Add<Level037PartsController>("Field", 0, 6, 1, false);
+        parts.controller = level.controller;
+        parts.door = level.Add("Door", 0, 3).transform;
+        level.Add<Level037Button>("Button", 0, -2).partsController = parts;
+        parts.parts = new[] { Part(level, parts, "MainPart", -0.04f, 0, true), Part(level, parts, "Blocker", 0.77f, 0.27f, false) };
+        level.Start();
+        Location.Tap("Button", 1.1f);
+        Swipe("Blocker", Vector2.up);
+        Swipe("MainPart", Vector2.right);
+        Swipe("MainPart", Vector2.right);
+        Swipe("MainPart", Vector2.right);
+        Location.Run(2.1f);
+        Assert.True(level.Completed);
+    }
+
+    [Fact]
+    public void Level038()
+    {
+        Location level = new Location(38);
+        Level038Bonfire fire = level.Add<Level038Bonfire>("Bonfire", -1, 0, 0);
+        fire.ironInBucket = level.Add("Iron", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        fire.metalInBucket = level.Add("Metal", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        fire.bucketWithIronEntity = level.Add<Entity>("IronBucket", -2, 2);
+        fire.forcepsEntity = level.Add<Entity>("Forceps", 2, 2);
+        Entity form = level.Add<Entity>("Form", 0, 2);
+        Entity metal = fire.bucketWithMetalEntity = level.Add<Entity>("MetalBucket", 0, 0);
+        metal.gameObject.SetActive(false);
+        metal.combineWith = form;
+        metal.combineResult = level.Add<Entity>("FormWithMetal", 0, 0);
+        metal.combineResult.gameObject.SetActive(false);
+        Level038Water water = level.Add<Level038Water>("Water", 1, -1);
+        water.formWithMetal = metal.combineResult;
+        water.keyEntity = level.Add<Entity>("Key", 1, -1, 0, false);
+        water.steam = level.Add<ParticleSystem>("Steam", 1, -1, 1, false);
+        Level038Door door = level.Add<Level038Door>("Door", 0, 3);
+        door.keyEntity = water.keyEntity;
+        door.controller = level.controller;
+        level.Start();
+        Location.Tap("IronBucket");
+        Location.Tap("Forceps");
+        Location.Tap("Form", 0.6f);
+        Location.Use("IronBucket", "Bonfire", 4.2f);
+        Location.Use("Forceps", "Bonfire", 0.6f);
+        Location.Select("MetalBucket");
+        Location.Select("Form");
+        Location.Use("FormWithMetal", "Water", 0.9f);
+        Location.Use("Key", "Door", 1);
+        Assert.True(level.Completed);
+    }
+
+    private static Level037Part Part(Location level, Level037PartsController parts, string name, float x, float y, bool horizontal)
+    {
+        Level037Part part = level.Add<Level037Part>(name, x, y, 1, true, parts.transform);
+        part.isHorizontal = horizontal;
+        part.partsController = parts;
+        Vector2 end = horizontal ? new Vector2(0.27f, 0) : new Vector2(0, 0.27f);
+        part.borderPoints = new[] { level.Add(name + "A", horizontal ? -end.x : 0, end.y, 1, false, part.transform).transform, level.Add(name + "B", end.x, -end.y, 1, false, part.transform).transform };
+        return part;
+    }
+
+    private static void Swipe(string part, Vector2 direction)
+    {
+        GameObject go = Location.Find(part);
+        EngineHost.Press(go);
+        EngineHost.MoveTo((Vector2)go.transform.position + direction * 0.5f);
+        EngineHost.Release();
+        Location.Run(0.4f);
+    }
+
     private static T Keypad<T>(Location level, string code) where T : Keyboard
     {
         T keypad = level.Add<T>("Keypad", 0, -1);
