@@ -62,16 +62,12 @@ public class CoreTests
     public void KeypadWrongAndRightCode()
     {
         Location level = new Location(5);
-        Keyboard keyboard = level.Add<Level005Keyboard>("Keyboard");
-        keyboard.controller = level.controller;
-        keyboard.password = "42";
-        level.Add("4", -0.5f, 0, 1, false, keyboard.transform);
-        level.Add("2", 0.5f, 0, 1, false, keyboard.transform);
+        level.Keypad<Level005Keyboard>("42");
         level.Start();
-        Assert.Contains("Sound: Error", Location.Output(() => Location.Type("Keyboard", "24")));
-        Location.Type("Keyboard", "4");
+        Assert.Contains("Sound: Error", Location.Output(() => Location.Type("Keypad", "24")));
+        Location.Type("Keypad", "4");
         Assert.False(level.Completed);
-        Location.Type("Keyboard", "2");
+        Location.Type("Keypad", "2");
         Assert.True(level.Completed);
     }
 

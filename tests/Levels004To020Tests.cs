@@ -22,10 +22,10 @@ public class Levels004To020Tests
     {
         Location l = new Location(5);
         l.Add<Level005Paper>("Paper", 1, 1);
-        Keys(l, l.Add<Level005Keyboard>("Pad", -1, 0), "4719");
+        l.Keypad<Level005Keyboard>("4719", -1, 0);
         l.Start();
         Location.Tap("Paper", 2.1f);
-        Location.Type("Pad", "4719");
+        Location.Type("Keypad", "4719");
         Assert.True(l.Completed);
     }
 
@@ -285,8 +285,7 @@ public class Levels004To020Tests
         {
             button.screenParts[i] = l.Add("Part" + i, 2, i + 1, 0, false).GetComponent<SpriteRenderer>();
         }
-        Level016Keyboard pad = l.Add<Level016Keyboard>("Pad", -1, 0);
-        Keys(l, pad, "2805");
+        Level016Keyboard pad = l.Keypad<Level016Keyboard>("2805", -1, 0);
         button.keyController = pad;
         pad.btnController = button;
         pad.door = l.Add("Door", 0, 2, 1, false).transform;
@@ -295,7 +294,7 @@ public class Levels004To020Tests
         {
             Location.Tap("Button", 0.2f);
         }
-        Location.Type("Pad", "2805");
+        Location.Type("Keypad", "2805");
         Location.Run(1.1f);
         Assert.True(l.Completed);
     }
@@ -379,8 +378,7 @@ public class Levels004To020Tests
         Entity knife = l.Add<Entity>("Knife", -2, -1);
         Level020DoorCover cover = l.Add<Level020DoorCover>("DoorCover", 0, 2);
         cover.puttyKnife = knife;
-        Level020Keyboard pad = l.Add<Level020Keyboard>("Pad", -1, -1);
-        Keys(l, pad, "3141");
+        Level020Keyboard pad = l.Keypad<Level020Keyboard>("3141", -1, -1);
         pad.hideElements = new[] { cover.GetComponent<SpriteRenderer>() };
         pad.btnController = pad.GetComponent<Collider2D>();
         pad.puttyKnife = knife;
@@ -393,18 +391,8 @@ public class Levels004To020Tests
             path[i] = new Vector2(i % 2 * 0.5f, 2);
         }
         EngineHost.Drag(Location.Find("DoorCover"), path);
-        Location.Type("Pad", "3141");
+        Location.Type("Keypad", "3141");
         Assert.True(l.Completed);
-    }
-
-    private static void Keys(Location l, Keyboard pad, string code)
-    {
-        pad.password = code;
-        pad.controller = l.controller;
-        for (int i = 0; i < 10; i++)
-        {
-            l.Add(i.ToString(), i % 3 * 0.3f, -i / 3 * 0.3f, 1, true, pad.transform);
-        }
     }
 
     private static Level019Lever Lever(Location l, Level019LeverController levers, string name, string desk, float x)

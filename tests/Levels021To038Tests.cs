@@ -289,7 +289,7 @@ public class Levels021To038Tests
     public void Level031()
     {
         Location level = new Location(31);
-        Level031Keyboard keypad = Keypad<Level031Keyboard>(level, "4172");
+        Level031Keyboard keypad = level.Keypad<Level031Keyboard>("4172");
         keypad.btnController = keypad.GetComponent<Collider2D>();
         keypad.door = level.Add("Door", 0, 2).transform;
         level.Start();
@@ -305,7 +305,7 @@ public class Levels021To038Tests
         Level032Light light = level.Add<Level032Light>("Lamp", 2, 2);
         light.batteryEntity = level.Add<Level032TillPhone>("Battery", 0, 1, 1, false).gameObject.AddComponent<Entity>();
         light.light = level.Add("Glow", 2, 2, 0, false).GetComponent<SpriteRenderer>();
-        Level032Keyboard keypad = Keypad<Level032Keyboard>(level, "905");
+        Level032Keyboard keypad = level.Keypad<Level032Keyboard>("905");
         keypad.btnController = keypad.GetComponent<Collider2D>();
         keypad.hiddeItems = new[] { light.light };
         level.Start();
@@ -397,7 +397,7 @@ public class Levels021To038Tests
     {
         Location level = new Location(35);
         SpriteRenderer wheel = level.Add<Level035Wheel>("Wheel", 0, 1).GetComponent<SpriteRenderer>();
-        Level035Keyboard keypad = Keypad<Level035Keyboard>(level, "2857");
+        Level035Keyboard keypad = level.Keypad<Level035Keyboard>("2857");
         keypad.btnController = keypad.GetComponent<Collider2D>();
         keypad.hiddeItems = new[] { wheel };
         level.Start();
@@ -524,17 +524,5 @@ public class Levels021To038Tests
         EngineHost.MoveTo((Vector2)go.transform.position + direction * 0.5f);
         EngineHost.Release();
         Location.Run(0.4f);
-    }
-
-    private static T Keypad<T>(Location level, string code) where T : Keyboard
-    {
-        T keypad = level.Add<T>("Keypad", 0, -1);
-        keypad.controller = level.controller;
-        keypad.password = code;
-        for (int i = 0; i < 10; i++)
-        {
-            level.Add(i.ToString(), i % 3 - 1, -1 - i / 3 * 0.5f, 1, false, keypad.transform);
-        }
-        return keypad;
     }
 }

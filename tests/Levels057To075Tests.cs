@@ -532,11 +532,7 @@ public class Levels057To075Tests
         drone.openedDrone = level.Add("OpenedDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
         drone.battaryInDrone = level.Add("BatteryInDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
         drone.title = level.Add("Title", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
-        Level073Keyboard keyboard = level.Add<Level073Keyboard>("Keyboard", 0, -2);
-        keyboard.controller = level.controller;
-        keyboard.password = "4719";
-        keyboard.door = level.Add("Door", 0, 3, 1, false).transform;
-        for (int i = 0; i < 10; i++) level.Add(i.ToString(), i % 5 * 0.4f - 0.8f, i / 5 * 0.4f, 1, false, keyboard.transform);
+        level.Keypad<Level073Keyboard>("4719", 0, -2).door = level.Add("Door", 0, 3, 1, false).transform;
         level.Start();
         EngineHost.SetAcceleration(new Vector3(0.5f, 0, -0.85f));
         Location.Run(0.6f);
@@ -547,7 +543,7 @@ public class Levels057To075Tests
         Location.Use("Battery", "Drone", 1.5f);
         Location.Tap("Drone", 1);
         Assert.Equal(1, Location.Find<SpriteRenderer>("Title").color.a);
-        Location.Type("Keyboard", "4719");
+        Location.Type("Keypad", "4719");
         Location.Run(1.5f);
         Assert.True(level.Completed);
     }
@@ -620,10 +616,7 @@ public class Levels057To075Tests
         holder.loupEntity = level.Add<Entity>("Loup", 0.4f, 1.1f, 0, false).GetComponent<SpriteRenderer>();
         Level075Tip tip = level.Add<Level075Tip>("Tip", 2, 2, 0);
         tip.loupEntity = holder.loupEntity.GetComponent<Entity>();
-        Level075Keyboard keyboard = level.Add<Level075Keyboard>("Keyboard", 0, -1);
-        keyboard.controller = level.controller;
-        keyboard.password = "8306";
-        for (int i = 0; i < 10; i++) level.Add(i.ToString(), i % 5 * 0.4f - 0.8f, i / 5 * 0.4f - 1, 1, false, keyboard.transform);
+        level.Keypad<Level075Keyboard>("8306", 0, -1);
         level.Start();
         for (int i = 0; i < 3; i++)
         {
@@ -632,7 +625,7 @@ public class Levels057To075Tests
         }
         Location.Run(1);
         Location.Use("Loup", "Tip", 1);
-        Location.Type("Keyboard", "8306");
+        Location.Type("Keypad", "8306");
         Location.Run(1.2f);
         Assert.True(level.Completed);
     }

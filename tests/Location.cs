@@ -32,6 +32,19 @@ public class Location
         return Add(name, x, y, alpha, collider, parent).AddComponent<T>();
     }
 
+    /// <summary>A keypad with the code, its keys 0 to 9 as children.</summary>
+    public T Keypad<T>(string code, float x = 0, float y = -1) where T : Keyboard
+    {
+        T keypad = Add<T>("Keypad", x, y);
+        keypad.controller = controller;
+        keypad.password = code;
+        for (int i = 0; i < 10; i++)
+        {
+            Add(i.ToString(), i % 5 * 0.4f - 0.8f, i / 5 * 0.4f, 1, false, keypad.transform);
+        }
+        return keypad;
+    }
+
     public void Start()
     {
         EngineHost.Frame();
