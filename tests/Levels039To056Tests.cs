@@ -113,4 +113,194 @@ public class Levels039To056Tests
         Location.Use("Key", "Door");
         Assert.True(l.Completed);
     }
+
+    [Fact]
+    public void Level043()
+    {
+        Location l = new Location(43);
+        Level043Keyboard pad = Pad<Level043Keyboard>(l, "4821");
+        pad.door = l.Add("Door", 0, 2, 1, false).transform;
+        Level043Field field = l.Add<Level043Field>("Fragments", 2, 0);
+        field.keyboard = pad.GetComponent<Collider2D>();
+        field.field = l.Add("Field", 5.1f, 0, 1, false).transform;
+        pad.fragments = field.GetComponent<Collider2D>();
+        l.Add<Level043HideFieldButton>("Hide", 1, 1, 1, true, field.field).fieldController = field;
+        for (int i = 0; i < 2; i++)
+        {
+            Level043Item item = l.Add<Level043Item>("Piece" + i, i - 1, -1, 1, true, field.field);
+            item.puzzlePart = l.Add("Slot" + i, i - 1, 1, 0, false, field.field).transform;
+            item.fieldController = field;
+        }
+        l.Start();
+        Location.Tap("Fragments", 1.1f);
+        EngineHost.Drag(Location.Find("Piece0"), new Vector2(-1, 0), new Vector2(-1, 1));
+        EngineHost.Drag(Location.Find("Piece1"), new Vector2(0, 0), new Vector2(0, 1));
+        Location.Tap("Hide", 1.1f);
+        Location.Type("Pad", "4821");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level044()
+    {
+        Location l = new Location(44);
+        Level044Screen screen = l.Add<Level044Screen>("Screen", 0, 2, 1, false);
+        screen.controller = l.controller;
+        Level044Libra[] pans = { l.Add<Level044Libra>("Left", -1.5f, 0, 1, false), l.Add<Level044Libra>("Right", 1.5f, 0, 1, false) };
+        pans[0].isLeft = true;
+        pans[0].screen = pans[1].screen = screen;
+        screen.leftLibra = pans[0];
+        screen.rightLibra = pans[1];
+        int[] weights = { 1, 2, 4 };
+        screen.items = new Level044Item[3];
+        for (int i = 0; i < 3; i++)
+        {
+            screen.items[i] = l.Add<Level044Item>("Weight" + i, i - 1, -2);
+            screen.items[i].weight = weights[i];
+            screen.items[i].scalePans = pans;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Drag(Location.Find("Weight" + i), new Vector2(i < 2 ? -1.5f : 1.5f, 0.1f));
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level045()
+    {
+        Location l = new Location(45);
+        Pad<Level045Keyboard>(l, "3107");
+        Level045FragmentController fragments = l.Add<Level045FragmentController>("Mirror", 0, 1, 0, false);
+        fragments.gameObject.AddComponent<Entity>();
+        Level045Mirror mirror = l.Add<Level045Mirror>("Spot", 0, 1, 1, false);
+        mirror.mirrorEntity = fragments.GetComponent<Entity>();
+        mirror.mirrorPart = new[] { l.Add("Part", 0, 1, 0, false).GetComponent<SpriteRenderer>() };
+        fragments.mirror = mirror.GetComponent<Collider2D>();
+        fragments.fragments = new Level045Fragment[3];
+        for (int i = 0; i < 3; i++)
+        {
+            fragments.fragments[i] = l.Add<Level045Fragment>("Fragment" + i, i - 1, -1);
+            fragments.fragments[i].fragment = l.Add("Slot" + i, i - 1, 1, 0, false).GetComponent<SpriteRenderer>();
+            fragments.fragments[i].fragmentController = fragments;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            Location.Tap("Fragment" + i, 0.6f);
+        }
+        Location.Use("Mirror", "Spot", 0.6f);
+        Location.Type("Pad", "3107");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level046()
+    {
+        Location l = new Location(46);
+        Pad<Level046Keyboard>(l, "9052").door = l.Add("Door", 0, 2, 1, false).transform;
+        l.Start();
+        Location.Type("Pad", "9052");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level047()
+    {
+        Location l = new Location(47);
+        Level047TillPhone till = l.Add<Level047TillPhone>("Holder", 0, 3, 1, false);
+        till.doors = new Level047DownDoor[2];
+        for (int i = 0; i < 2; i++)
+        {
+            till.doors[i] = l.Add<Level047DownDoor>("Door" + i, i - 0.5f, -2);
+            till.doors[i].isLeftDoor = i == 0;
+            till.doors[i].border = 4 * i - 2;
+            till.doors[i].centerBorder = i - 0.5f;
+        }
+        Level047Button button = l.Add<Level047Button>("Button", 0, 0, 1, true, till.transform);
+        button.door = l.Add("Door", 0, 2, 1, false).transform;
+        button.controller = l.controller;
+        l.Start();
+        EngineHost.Drag(Location.Find("Door0"), new Vector2(-1, -2), new Vector2(-1.5f, -2));
+        EngineHost.Drag(Location.Find("Door1"), new Vector2(1, -2), new Vector2(1.5f, -2));
+        EngineHost.SetAcceleration(new Vector3(0, 1, 0));
+        Location.Run(1.1f);
+        EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+        Location.Run(1);
+        Location.Tap("Button", 1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level048()
+    {
+        Location l = new Location(48);
+        Level048Player player = l.Add<Level048Player>("Player", 0, 0, 1, false);
+        Level048Enemy enemy = l.Add<Level048Enemy>("Enemy", 0, 1, 1, false);
+        player.enemy = enemy;
+        player.Health = enemy.Health = 1;
+        player.damage = 0.35f;
+        enemy.damage = 0.3f;
+        player.healthWrapper = l.Add("Health", 0, 3, 1, false).transform;
+        player.healthLine = Sprite(l, "HealthLine", 1);
+        player.damageSprite = Sprite(l, "Damage");
+        SpriteRenderer[] buttons = new SpriteRenderer[4];
+        for (int i = 0; i < 4; i++)
+        {
+            Level048Button button = l.Add<Level048Button>("Button" + i, i - 1.5f, -2);
+            button.idBtn = i;
+            button.player = player;
+            buttons[i] = button.GetComponent<SpriteRenderer>();
+        }
+        player.attackBtn = buttons[0];
+        player.leftBtn = buttons[1];
+        player.centerBtn = buttons[2];
+        player.rightBtn = buttons[3];
+        enemy.player = player;
+        enemy.controller = l.controller;
+        enemy.enemyWrapper = enemy.transform;
+        enemy.damageSprite = l.Add("EnemyDamage", 0, 1, 0, false);
+        enemy.healthLine = Sprite(l, "EnemyHealth", 1);
+        enemy.stand = Sprite(l, "Stand", 1);
+        enemy.leftPreAttack = Sprite(l, "LeftPre");
+        enemy.leftAttack = Sprite(l, "Left");
+        enemy.leftScar = Sprite(l, "LeftScar");
+        enemy.rightPreAttack = Sprite(l, "RightPre");
+        enemy.rightAttack = Sprite(l, "Right");
+        enemy.rightScar = Sprite(l, "RightScar");
+        enemy.topPreAttack = Sprite(l, "TopPre");
+        enemy.topAttack = Sprite(l, "Top");
+        enemy.topScar1 = Sprite(l, "TopScar1");
+        enemy.topScar2 = Sprite(l, "TopScar2");
+        enemy.zombieParts = new[] { enemy.stand };
+        l.Start();
+        Random.InitState(48);
+        enemy = Location.Find<Level048Enemy>("Enemy");
+        for (int i = 0; i < 30 && !l.Completed; i++)
+        {
+            Location.Tap("Button0");
+            Location.Tap("Button" + "212312"[enemy.attackId], 0.48f);
+        }
+        Assert.True(l.Completed);
+    }
+
+    private static T Pad<T>(Location l, string code) where T : Keyboard
+    {
+        T pad = l.Add<T>("Pad", 0, -2);
+        pad.controller = l.controller;
+        pad.password = code;
+        for (int i = 0; i < 10; i++)
+        {
+            l.Add(i.ToString(), 0.3f * i - 1.35f, -2, 1, false, pad.transform);
+        }
+        return pad;
+    }
+
+    private static SpriteRenderer Sprite(Location l, string name, float alpha = 0)
+    {
+        return l.Add(name, 0, 0, alpha, false).GetComponent<SpriteRenderer>();
+    }
 }
