@@ -287,6 +287,69 @@ public class Levels039To056Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level049()
+    {
+        Location l = new Location(49);
+        Level049Controller board = l.Add<Level049Controller>("Board", 0, 0, 1, false);
+        board.controller = l.controller;
+        board.maxRows = board.maxColumn = 2;
+        board.cellsWrapper = l.Add("Cells", 0, 0, 1, false).transform;
+        board.itemWrapper = l.Add("Items", 0, 0, 1, false).transform;
+        for (int i = 0; i < 4; i++)
+        {
+            l.Add<Level049Cell>("ABCD"[i].ToString(), i % 2, -(i / 2), 1, false, board.cellsWrapper);
+            l.Add<Level049Item>("BADC"[i].ToString(), i % 2, -(i / 2), 1, true, board.itemWrapper).cellsController = board;
+        }
+        l.Start();
+        Transform items = Location.Find("Items").transform;
+        EngineHost.Drag(items.GetChild(0), new Vector2(0.5f, 0), new Vector2(1, 0));
+        EngineHost.Drag(items.GetChild(2), new Vector2(0.5f, -1), new Vector2(1, -1));
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level050()
+    {
+        Location l = new Location(50);
+        Level050Box box = l.Add<Level050Box>("Box", -1, 0, 0);
+        box.knifeEntity = l.Add<Entity>("Knife", -2, -2);
+        box.batteryInBox = l.Add("Battery", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        Level050Flap flap = l.Add<Level050Flap>("Flap", 1, 0);
+        flap.batteryEntity = box.batteryInBox.gameObject.AddComponent<Entity>();
+        flap.batteryOn = Sprite(l, "BatteryOn");
+        flap.closeDoor = Sprite(l, "Closed", 1);
+        flap.openDoor = Sprite(l, "Open");
+        flap.onTheRingMetal = l.Add("Ring", 1, 0, 1, false).GetComponent<Collider2D>();
+        Level050Door door = l.Add<Level050Door>("Door", 0, 2);
+        door.ringEntity = flap.onTheRingMetal.gameObject.AddComponent<Entity>();
+        door.handleEntity = l.Add<Entity>("Handle", 2, -2);
+        door.handle = Sprite(l, "DoorHandle");
+        Level050Ring dial = l.Add<Level050Ring>("Dial", 0, 2, 0, false);
+        dial.validValue = "2134";
+        dial.controller = l.controller;
+        dial.hideElements = new[] { door.handle };
+        door.ring = dial.GetComponent<SpriteRenderer>();
+        l.Start();
+        Location.Tap("Knife", 0.6f);
+        Location.Use("Knife", "Box");
+        Location.Tap("Battery", 0.6f);
+        Location.Use("Battery", "Flap");
+        Location.Tap("Ring", 0.6f);
+        Location.Use("Ring", "Door", 1);
+        Location.Tap("Handle", 0.6f);
+        Location.Use("Handle", "Door", 1);
+        foreach (Vector2 to in new[] { new Vector2(-1, 2), new Vector2(0, 3), new Vector2(-1, 1.5f), new Vector2(1, 2) })
+        {
+            EngineHost.Press(Location.Find("Dial"));
+            EngineHost.MoveTo(to);
+            Location.Run(0.02f);
+            EngineHost.Release();
+        }
+        Assert.True(l.Completed);
+    }
+
     private static T Pad<T>(Location l, string code) where T : Keyboard
     {
         T pad = l.Add<T>("Pad", 0, -2);
