@@ -10,6 +10,12 @@ public class Level051ButtonsController : MonoBehaviour
 	public bool isUsed = false;
 	public LocationController controller;
 
+	private void Awake ()
+	{
+		leftBall.GetComponent<Level051Ball> ().btnsController = this;
+		rightBall.GetComponent<Level051Ball> ().btnsController = this;
+	}
+
 	/// <summary>
 	/// Four-step sequence. Step 0 wants both balls up, step 1 left down and right not down, step 2
 	/// left not up and right up, step 3 both down. Any miss resets to step 0.

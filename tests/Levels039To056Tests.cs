@@ -350,6 +350,30 @@ public class Levels039To056Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level051()
+    {
+        Location l = new Location(51);
+        Level051ButtonsController buttons = l.Add<Level051ButtonsController>("Buttons", 0, 0, 1, false);
+        buttons.controller = l.controller;
+        buttons.door = l.Add("Door", 0, 2, 1, false).transform;
+        Transform leftTrack = l.Add("LeftTrack", -1, 0, 1, false).transform;
+        leftTrack.eulerAngles = new Vector3(0, 0, -90);
+        buttons.leftBall = l.Add<Level051Ball>("LeftBall", 0, 0, 1, false, leftTrack).transform;
+        buttons.rightBall = l.Add<Level051Ball>("RightBall", 1, 0, 1, false).transform;
+        buttons.leftBall.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        buttons.rightBall.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        l.Start();
+        foreach (Vector2 tilt in new[] { new Vector2(1, 1), new Vector2(-1, 0), new Vector2(0, 1), new Vector2(-1, -1) })
+        {
+            Tilt(tilt, 0.8f);
+            Tilt(tilt * -1, 1.6f);
+            Tilt(tilt, 0.8f);
+        }
+        Tilt(Vector2.zero, 1.7f);
+        Assert.True(l.Completed);
+    }
+
     private static T Pad<T>(Location l, string code) where T : Keyboard
     {
         T pad = l.Add<T>("Pad", 0, -2);
@@ -365,5 +389,11 @@ public class Levels039To056Tests
     private static SpriteRenderer Sprite(Location l, string name, float alpha = 0)
     {
         return l.Add(name, 0, 0, alpha, false).GetComponent<SpriteRenderer>();
+    }
+
+    private static void Tilt(Vector2 tilt, float seconds)
+    {
+        EngineHost.SetAcceleration(new Vector3(tilt.x, tilt.y, -1));
+        Location.Run(seconds);
     }
 }
