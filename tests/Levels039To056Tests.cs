@@ -374,6 +374,74 @@ public class Levels039To056Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level052()
+    {
+        Location l = new Location(52);
+        Pad<Level052Keyboard>(l, "7316").target = Sprite(l, "Target", 1);
+        l.Start();
+        Location.Type("Pad", "7316");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level053()
+    {
+        Location l = new Location(53);
+        Pad<Level053Keyboard>(l, "5280").door = l.Add("Door", 0, 2, 1, false).transform;
+        Level053ShakePhone key = l.Add<Level053ShakePhone>("Key", 1, 1, 1, false);
+        key.keyInventary = new Sprite { name = "KeyItem" };
+        l.Add<Level053Ambry>("Ambry", -1, 0).keyEntity = key.gameObject.AddComponent<Entity>();
+        l.Start();
+        Location.Shake();
+        Location.Run(0.7f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Ambry", 1.4f);
+        Location.Type("Pad", "5280");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level054()
+    {
+        Location l = new Location(54);
+        Level054TillPhone bag = l.Add<Level054TillPhone>("Bag", 1, -1, 1, false);
+        Level054ShakePhone head = l.Add<Level054ShakePhone>("Head", 1.5f, 1, 1, false);
+        head.headSprite = new Sprite { name = "HeadItem" };
+        head.bag = bag.transform;
+        Level054Stick stick = l.Add<Level054Stick>("Stick", -1, 0);
+        stick.topBounce = 1;
+        stick.bottomBounce = -1;
+        stick.gameObject.AddComponent<Entity>().enabled = false;
+        Entity headEntity = head.gameObject.AddComponent<Entity>();
+        headEntity.combineWith = stick.GetComponent<Entity>();
+        headEntity.combineResult = l.Add<Entity>("Hammer", 0, 0, 0, false);
+        Level054Hole hole = l.Add<Level054Hole>("Hole", 0, -1, 0, false);
+        bag.hole = hole.GetComponent<Collider2D>();
+        hole.hammerEntity = headEntity.combineResult;
+        hole.key = l.Add("Key", 0, -1, 0, false).GetComponent<SpriteRenderer>();
+        Level054Lock lockDoor = l.Add<Level054Lock>("Lock", 2, 1);
+        lockDoor.controller = l.controller;
+        lockDoor.keyEntity = hole.key.gameObject.AddComponent<Entity>();
+        lockDoor.tip = Sprite(l, "Tip", 1);
+        l.Start();
+        Location.Shake();
+        Location.Run(0.8f);
+        Location.Tap("Head", 0.6f);
+        EngineHost.Drag(Location.Find("Stick"), new Vector2(-1, 0.1f), new Vector2(-1, 0.95f));
+        Location.Run(0.5f);
+        Location.Tap("Stick", 0.6f);
+        Location.Select("Head");
+        EngineHost.Tap(Location.Find<Entity>("Stick").GetCell());
+        Tilt(new Vector2(-0.6f, 0), 0.2f);
+        Tilt(Vector2.zero, 0.7f);
+        Location.Use("Hammer", "Hole", 1.6f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Lock", 1.2f);
+        Assert.True(l.Completed);
+    }
+
     private static T Pad<T>(Location l, string code) where T : Keyboard
     {
         T pad = l.Add<T>("Pad", 0, -2);
