@@ -442,6 +442,47 @@ public class Levels039To056Tests
         Assert.True(l.Completed);
     }
 
+    [Fact]
+    public void Level055()
+    {
+        Location l = new Location(55);
+        Pad<Level055Keyboard>(l, "6604").tip = Sprite(l, "Tip", 1);
+        l.Start();
+        Location.Type("Pad", "6604");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level056()
+    {
+        Location l = new Location(56);
+        Level056Box box = l.Add<Level056Box>("Box", 0, 0, 1, false);
+        box.openDoor = Sprite(l, "Open");
+        box.locker = l.Add<Level056Lock>("Latch", 1, 0);
+        box.locker.topBounce = 1;
+        box.locker.bottomBounce = -1;
+        box.locker.box = box.GetComponent<Collider2D>();
+        Level056Ball ball = l.Add<Level056Ball>("Ball", 0, 0, 1, false);
+        ball.glovesEntity = l.Add<Entity>("Gloves", -2, -2);
+        ball.gameObject.AddComponent<Entity>().enabled = false;
+        box.ball = ball.transform;
+        Level056BallInDoor socket = l.Add<Level056BallInDoor>("Socket", 2, 1);
+        socket.ballInGlovesEntity = ball.GetComponent<Entity>();
+        socket.ballInDoor = Sprite(l, "BallInDoor");
+        socket.controller = l.controller;
+        socket.door = l.Add("Door", 2, 2, 1, false).transform;
+        l.Start();
+        EngineHost.Drag(Location.Find("Latch"), new Vector2(1, 0.1f), new Vector2(1, 0.95f));
+        Location.Run(0.5f);
+        Location.Tap("Box", 0.6f);
+        Tilt(new Vector2(-0.6f, 0), 0.2f);
+        Tilt(Vector2.zero, 1.5f);
+        Location.Tap("Gloves", 0.6f);
+        Location.Use("Gloves", "Ball", 0.7f);
+        Location.Use("Ball", "Socket", 4.6f);
+        Assert.True(l.Completed);
+    }
+
     private static T Pad<T>(Location l, string code) where T : Keyboard
     {
         T pad = l.Add<T>("Pad", 0, -2);
