@@ -28,7 +28,7 @@ public class Levels039To056Tests
         for (int i = 0; i < 3; i++)
         {
             Location.Tap("Key", 1.1f);
-            Location.Find<Level039Table>("Table").CompleteAnimation();
+            Location.Find<Level039Table>("Table").CompleteAnimation(); // the clip ends
             Location.Tap("Cup" + i, 0.7f);
         }
         Location.Use("Key", "Door");
@@ -94,7 +94,7 @@ public class Levels039To056Tests
         button.fan = l.Add("Fan", 0, -2, 1, false).AddComponent<Animator>();
         button.fan.enabled = false;
         Level042Ball ball = l.Add<Level042Ball>("Ball", 0.1f, 0, 1, false);
-        ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0.5f;
+        ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0.5f; // no floor holds it
         ball.shadow = l.Add("Shadow", 0, -2, 1, false).transform;
         ball.fanPowerButton = button;
         ball.brokenBall = l.Add("Broken", 0, -1.5f, 0, false).GetComponent<SpriteRenderer>();
@@ -358,7 +358,7 @@ public class Levels039To056Tests
         buttons.controller = l.controller;
         buttons.door = l.Add("Door", 0, 2, 1, false).transform;
         Transform leftTrack = l.Add("LeftTrack", -1, 0, 1, false).transform;
-        leftTrack.eulerAngles = new Vector3(0, 0, -90);
+        leftTrack.eulerAngles = new Vector3(0, 0, -90); // no walls: tilt x drives this track
         buttons.leftBall = l.Add<Level051Ball>("LeftBall", 0, 0, 1, false, leftTrack).transform;
         buttons.rightBall = l.Add<Level051Ball>("RightBall", 1, 0, 1, false).transform;
         buttons.leftBall.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
