@@ -1,0 +1,508 @@
+using UnityEngine;
+using Xunit;
+
+public class Levels039To056Tests
+{
+    [Fact]
+    public void Level039()
+    {
+        Location l = new Location(39);
+        Level039Table table = l.Add<Level039Table>("Table", 0, 0, 1, false);
+        table.gameObject.AddComponent<Animator>().enabled = false;
+        Level039Key key = l.Add<Level039Key>("Key", -0.15f, 0.18f, 1, true, table.transform);
+        key.gameObject.AddComponent<Entity>().enabled = false;
+        key.key = key.GetComponent<Entity>();
+        key.tableController = table;
+        table.keyController = key;
+        key.thimbles = new Transform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            Level039Cup cup = l.Add<Level039Cup>("Cup" + i, -1.05f + 0.9f * i, 1, 1, true, table.transform);
+            cup.keyController = key;
+            key.thimbles[i] = cup.transform;
+        }
+        Level039Door door = l.Add<Level039Door>("Door", 2, 0);
+        door.controller = l.controller;
+        door.keyEntity = key.key;
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            Location.Tap("Key", 1.1f);
+            Location.Find<Level039Table>("Table").CompleteAnimation(); // the clip ends
+            Location.Tap("Cup" + i, 0.7f);
+        }
+        Location.Use("Key", "Door");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level040()
+    {
+        Location l = new Location(40);
+        Level040Ball ball = l.Add<Level040Ball>("Ball", 0, -1);
+        ball.controller = l.controller;
+        ball.powerWrapper = l.Add("Wrapper", 0, 0, 1, false).transform;
+        ball.powerController = l.Add<Level040Power>("Power", 0, 0, 1, false, ball.powerWrapper);
+        ball.powerController.transform.localScale = new Vector3(1, 0, 1);
+        ball.targets = new Level040Target[2];
+        for (int i = 0; i < 2; i++)
+        {
+            ball.targets[i] = l.Add<Level040Target>("Target" + i, 2 * i - 1, 1.2f);
+            ball.targets[i].gameObject.AddComponent<AudioSource>();
+            ball.targets[i].transform.localPosition += new Vector3(0, 0, -1.3f);
+        }
+        l.Start();
+        for (int i = 0; i < 2; i++)
+        {
+            EngineHost.Drag(Location.Find("Ball"), new Vector2(2 * i - 1, -1));
+            Location.Run(0.5f);
+            Location.Tap("Ball", 3);
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level041()
+    {
+        Location l = new Location(41);
+        Level041RoundsController rounds = l.Add<Level041RoundsController>("Rounds", 0, 0, 1, false);
+        rounds.controller = l.controller;
+        rounds.door = l.Add("Door", 0, 0, 1, false).transform;
+        rounds.redLine = l.Add("RedLine", 0, 1, 1, false).GetComponent<SpriteRenderer>();
+        rounds.rounds = new Level041Round[3];
+        for (int i = 0; i < 3; i++)
+        {
+            rounds.rounds[i] = l.Add<Level041Round>("Round" + i, i - 1, -1, 0.1f);
+            rounds.rounds[i].roundsController = rounds;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            Location.Tap("Round" + i, 0.6f);
+        }
+        Location.Run(1.6f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level042()
+    {
+        Location l = new Location(42);
+        Level042ShakePhone shake = l.Add<Level042ShakePhone>("Button", 2, 0, 1, false);
+        shake.rightCover = l.Add("Cover", 2, 0, 0, false).GetComponent<SpriteRenderer>();
+        Level042Button button = shake.gameObject.AddComponent<Level042Button>();
+        button.fan = l.Add("Fan", 0, -2, 1, false).AddComponent<Animator>();
+        button.fan.enabled = false;
+        Level042Ball ball = l.Add<Level042Ball>("Ball", 0.1f, 0, 1, false);
+        ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0.5f; // no floor holds it
+        ball.shadow = l.Add("Shadow", 0, -2, 1, false).transform;
+        ball.fanPowerButton = button;
+        ball.brokenBall = l.Add("Broken", 0, -1.5f, 0, false).GetComponent<SpriteRenderer>();
+        ball.key = l.Add("Key", -1, -1.5f, 0, false).GetComponent<SpriteRenderer>();
+        Entity key = ball.key.gameObject.AddComponent<Entity>();
+        Level042Door door = l.Add<Level042Door>("Door", -2, 0, 1, false);
+        door.keyEntity = key;
+        door.controller = l.controller;
+        ball.door = door.GetComponent<Collider2D>();
+        l.Start();
+        Location.Shake();
+        Location.Run(0.6f);
+        Location.Tap("Button", 3);
+        Location.Tap("Button", 2.5f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Door");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level043()
+    {
+        Location l = new Location(43);
+        Level043Keyboard pad = Pad<Level043Keyboard>(l, "4821");
+        pad.door = l.Add("Door", 0, 2, 1, false).transform;
+        Level043Field field = l.Add<Level043Field>("Fragments", 2, 0);
+        field.keyboard = pad.GetComponent<Collider2D>();
+        field.field = l.Add("Field", 5.1f, 0, 1, false).transform;
+        pad.fragments = field.GetComponent<Collider2D>();
+        l.Add<Level043HideFieldButton>("Hide", 1, 1, 1, true, field.field).fieldController = field;
+        for (int i = 0; i < 2; i++)
+        {
+            Level043Item item = l.Add<Level043Item>("Piece" + i, i - 1, -1, 1, true, field.field);
+            item.puzzlePart = l.Add("Slot" + i, i - 1, 1, 0, false, field.field).transform;
+            item.fieldController = field;
+        }
+        l.Start();
+        Location.Tap("Fragments", 1.1f);
+        EngineHost.Drag(Location.Find("Piece0"), new Vector2(-1, 0), new Vector2(-1, 1));
+        EngineHost.Drag(Location.Find("Piece1"), new Vector2(0, 0), new Vector2(0, 1));
+        Location.Tap("Hide", 1.1f);
+        Location.Type("Pad", "4821");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level044()
+    {
+        Location l = new Location(44);
+        Level044Screen screen = l.Add<Level044Screen>("Screen", 0, 2, 1, false);
+        screen.controller = l.controller;
+        Level044Libra[] pans = { l.Add<Level044Libra>("Left", -1.5f, 0, 1, false), l.Add<Level044Libra>("Right", 1.5f, 0, 1, false) };
+        pans[0].isLeft = true;
+        pans[0].screen = pans[1].screen = screen;
+        screen.leftLibra = pans[0];
+        screen.rightLibra = pans[1];
+        int[] weights = { 1, 2, 4 };
+        screen.items = new Level044Item[3];
+        for (int i = 0; i < 3; i++)
+        {
+            screen.items[i] = l.Add<Level044Item>("Weight" + i, i - 1, -2);
+            screen.items[i].weight = weights[i];
+            screen.items[i].scalePans = pans;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Drag(Location.Find("Weight" + i), new Vector2(i < 2 ? -1.5f : 1.5f, 0.1f));
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level045()
+    {
+        Location l = new Location(45);
+        Pad<Level045Keyboard>(l, "3107");
+        Level045FragmentController fragments = l.Add<Level045FragmentController>("Mirror", 0, 1, 0, false);
+        fragments.gameObject.AddComponent<Entity>();
+        Level045Mirror mirror = l.Add<Level045Mirror>("Spot", 0, 1, 1, false);
+        mirror.mirrorEntity = fragments.GetComponent<Entity>();
+        mirror.mirrorPart = new[] { l.Add("Part", 0, 1, 0, false).GetComponent<SpriteRenderer>() };
+        fragments.mirror = mirror.GetComponent<Collider2D>();
+        fragments.fragments = new Level045Fragment[3];
+        for (int i = 0; i < 3; i++)
+        {
+            fragments.fragments[i] = l.Add<Level045Fragment>("Fragment" + i, i - 1, -1);
+            fragments.fragments[i].fragment = l.Add("Slot" + i, i - 1, 1, 0, false).GetComponent<SpriteRenderer>();
+            fragments.fragments[i].fragmentController = fragments;
+        }
+        l.Start();
+        for (int i = 0; i < 3; i++)
+        {
+            Location.Tap("Fragment" + i, 0.6f);
+        }
+        Location.Use("Mirror", "Spot", 0.6f);
+        Location.Type("Pad", "3107");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level046()
+    {
+        Location l = new Location(46);
+        Pad<Level046Keyboard>(l, "9052").door = l.Add("Door", 0, 2, 1, false).transform;
+        l.Start();
+        Location.Type("Pad", "9052");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level047()
+    {
+        Location l = new Location(47);
+        Level047TillPhone till = l.Add<Level047TillPhone>("Holder", 0, 3, 1, false);
+        till.doors = new Level047DownDoor[2];
+        for (int i = 0; i < 2; i++)
+        {
+            till.doors[i] = l.Add<Level047DownDoor>("Door" + i, i - 0.5f, -2);
+            till.doors[i].isLeftDoor = i == 0;
+            till.doors[i].border = 4 * i - 2;
+            till.doors[i].centerBorder = i - 0.5f;
+        }
+        Level047Button button = l.Add<Level047Button>("Button", 0, 0, 1, true, till.transform);
+        button.door = l.Add("Door", 0, 2, 1, false).transform;
+        button.controller = l.controller;
+        l.Start();
+        EngineHost.Drag(Location.Find("Door0"), new Vector2(-1, -2), new Vector2(-1.5f, -2));
+        EngineHost.Drag(Location.Find("Door1"), new Vector2(1, -2), new Vector2(1.5f, -2));
+        EngineHost.SetAcceleration(new Vector3(0, 1, 0));
+        Location.Run(1.1f);
+        EngineHost.SetAcceleration(new Vector3(0, 0, -1));
+        Location.Run(1);
+        Location.Tap("Button", 1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level048()
+    {
+        Location l = new Location(48);
+        Level048Player player = l.Add<Level048Player>("Player", 0, 0, 1, false);
+        Level048Enemy enemy = l.Add<Level048Enemy>("Enemy", 0, 1, 1, false);
+        player.enemy = enemy;
+        player.Health = enemy.Health = 1;
+        player.damage = 0.35f;
+        enemy.damage = 0.3f;
+        player.healthWrapper = l.Add("Health", 0, 3, 1, false).transform;
+        player.healthLine = Sprite(l, "HealthLine", 1);
+        player.damageSprite = Sprite(l, "Damage");
+        SpriteRenderer[] buttons = new SpriteRenderer[4];
+        for (int i = 0; i < 4; i++)
+        {
+            Level048Button button = l.Add<Level048Button>("Button" + i, i - 1.5f, -2);
+            button.idBtn = i;
+            button.player = player;
+            buttons[i] = button.GetComponent<SpriteRenderer>();
+        }
+        player.attackBtn = buttons[0];
+        player.leftBtn = buttons[1];
+        player.centerBtn = buttons[2];
+        player.rightBtn = buttons[3];
+        enemy.player = player;
+        enemy.controller = l.controller;
+        enemy.enemyWrapper = enemy.transform;
+        enemy.damageSprite = l.Add("EnemyDamage", 0, 1, 0, false);
+        enemy.healthLine = Sprite(l, "EnemyHealth", 1);
+        enemy.stand = Sprite(l, "Stand", 1);
+        enemy.leftPreAttack = Sprite(l, "LeftPre");
+        enemy.leftAttack = Sprite(l, "Left");
+        enemy.leftScar = Sprite(l, "LeftScar");
+        enemy.rightPreAttack = Sprite(l, "RightPre");
+        enemy.rightAttack = Sprite(l, "Right");
+        enemy.rightScar = Sprite(l, "RightScar");
+        enemy.topPreAttack = Sprite(l, "TopPre");
+        enemy.topAttack = Sprite(l, "Top");
+        enemy.topScar1 = Sprite(l, "TopScar1");
+        enemy.topScar2 = Sprite(l, "TopScar2");
+        enemy.zombieParts = new[] { enemy.stand };
+        l.Start();
+        Random.InitState(48);
+        enemy = Location.Find<Level048Enemy>("Enemy");
+        for (int i = 0; i < 30 && !l.Completed; i++)
+        {
+            Location.Tap("Button0");
+            Location.Tap("Button" + "212312"[enemy.attackId], 0.48f);
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level049()
+    {
+        Location l = new Location(49);
+        Level049Controller board = l.Add<Level049Controller>("Board", 0, 0, 1, false);
+        board.controller = l.controller;
+        board.maxRows = board.maxColumn = 2;
+        board.cellsWrapper = l.Add("Cells", 0, 0, 1, false).transform;
+        board.itemWrapper = l.Add("Items", 0, 0, 1, false).transform;
+        for (int i = 0; i < 4; i++)
+        {
+            l.Add<Level049Cell>("ABCD"[i].ToString(), i % 2, -(i / 2), 1, false, board.cellsWrapper);
+            l.Add<Level049Item>("BADC"[i].ToString(), i % 2, -(i / 2), 1, true, board.itemWrapper).cellsController = board;
+        }
+        l.Start();
+        Transform items = Location.Find("Items").transform;
+        EngineHost.Drag(items.GetChild(0), new Vector2(0.5f, 0), new Vector2(1, 0));
+        EngineHost.Drag(items.GetChild(2), new Vector2(0.5f, -1), new Vector2(1, -1));
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level050()
+    {
+        Location l = new Location(50);
+        Level050Box box = l.Add<Level050Box>("Box", -1, 0, 0);
+        box.knifeEntity = l.Add<Entity>("Knife", -2, -2);
+        box.batteryInBox = l.Add("Battery", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        Level050Flap flap = l.Add<Level050Flap>("Flap", 1, 0);
+        flap.batteryEntity = box.batteryInBox.gameObject.AddComponent<Entity>();
+        flap.batteryOn = Sprite(l, "BatteryOn");
+        flap.closeDoor = Sprite(l, "Closed", 1);
+        flap.openDoor = Sprite(l, "Open");
+        flap.onTheRingMetal = l.Add("Ring", 1, 0, 1, false).GetComponent<Collider2D>();
+        Level050Door door = l.Add<Level050Door>("Door", 0, 2);
+        door.ringEntity = flap.onTheRingMetal.gameObject.AddComponent<Entity>();
+        door.handleEntity = l.Add<Entity>("Handle", 2, -2);
+        door.handle = Sprite(l, "DoorHandle");
+        Level050Ring dial = l.Add<Level050Ring>("Dial", 0, 2, 0, false);
+        dial.validValue = "2134";
+        dial.controller = l.controller;
+        dial.hideElements = new[] { door.handle };
+        door.ring = dial.GetComponent<SpriteRenderer>();
+        l.Start();
+        Location.Tap("Knife", 0.6f);
+        Location.Use("Knife", "Box");
+        Location.Tap("Battery", 0.6f);
+        Location.Use("Battery", "Flap");
+        Location.Tap("Ring", 0.6f);
+        Location.Use("Ring", "Door", 1);
+        Location.Tap("Handle", 0.6f);
+        Location.Use("Handle", "Door", 1);
+        foreach (Vector2 to in new[] { new Vector2(-1, 2), new Vector2(0, 3), new Vector2(-1, 1.5f), new Vector2(1, 2) })
+        {
+            EngineHost.Press(Location.Find("Dial"));
+            EngineHost.MoveTo(to);
+            Location.Run(0.02f);
+            EngineHost.Release();
+        }
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level051()
+    {
+        Location l = new Location(51);
+        Level051ButtonsController buttons = l.Add<Level051ButtonsController>("Buttons", 0, 0, 1, false);
+        buttons.controller = l.controller;
+        buttons.door = l.Add("Door", 0, 2, 1, false).transform;
+        Transform leftTrack = l.Add("LeftTrack", -1, 0, 1, false).transform;
+        leftTrack.eulerAngles = new Vector3(0, 0, -90); // no walls: tilt x drives this track
+        buttons.leftBall = l.Add<Level051Ball>("LeftBall", 0, 0, 1, false, leftTrack).transform;
+        buttons.rightBall = l.Add<Level051Ball>("RightBall", 1, 0, 1, false).transform;
+        buttons.leftBall.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        buttons.rightBall.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        l.Start();
+        foreach (Vector2 tilt in new[] { new Vector2(1, 1), new Vector2(-1, 0), new Vector2(0, 1), new Vector2(-1, -1) })
+        {
+            Tilt(tilt, 0.8f);
+            Tilt(tilt * -1, 1.6f);
+            Tilt(tilt, 0.8f);
+        }
+        Tilt(Vector2.zero, 1.7f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level052()
+    {
+        Location l = new Location(52);
+        Pad<Level052Keyboard>(l, "7316").target = Sprite(l, "Target", 1);
+        l.Start();
+        Location.Type("Pad", "7316");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level053()
+    {
+        Location l = new Location(53);
+        Pad<Level053Keyboard>(l, "5280").door = l.Add("Door", 0, 2, 1, false).transform;
+        Level053ShakePhone key = l.Add<Level053ShakePhone>("Key", 1, 1, 1, false);
+        key.keyInventary = new Sprite { name = "KeyItem" };
+        l.Add<Level053Ambry>("Ambry", -1, 0).keyEntity = key.gameObject.AddComponent<Entity>();
+        l.Start();
+        Location.Shake();
+        Location.Run(0.7f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Ambry", 1.4f);
+        Location.Type("Pad", "5280");
+        Location.Run(1.1f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level054()
+    {
+        Location l = new Location(54);
+        Level054TillPhone bag = l.Add<Level054TillPhone>("Bag", 1, -1, 1, false);
+        Level054ShakePhone head = l.Add<Level054ShakePhone>("Head", 1.5f, 1, 1, false);
+        head.headSprite = new Sprite { name = "HeadItem" };
+        head.bag = bag.transform;
+        Level054Stick stick = l.Add<Level054Stick>("Stick", -1, 0);
+        stick.topBounce = 1;
+        stick.bottomBounce = -1;
+        stick.gameObject.AddComponent<Entity>().enabled = false;
+        Entity headEntity = head.gameObject.AddComponent<Entity>();
+        headEntity.combineWith = stick.GetComponent<Entity>();
+        headEntity.combineResult = l.Add<Entity>("Hammer", 0, 0, 0, false);
+        Level054Hole hole = l.Add<Level054Hole>("Hole", 0, -1, 0, false);
+        bag.hole = hole.GetComponent<Collider2D>();
+        hole.hammerEntity = headEntity.combineResult;
+        hole.key = l.Add("Key", 0, -1, 0, false).GetComponent<SpriteRenderer>();
+        Level054Lock lockDoor = l.Add<Level054Lock>("Lock", 2, 1);
+        lockDoor.controller = l.controller;
+        lockDoor.keyEntity = hole.key.gameObject.AddComponent<Entity>();
+        lockDoor.tip = Sprite(l, "Tip", 1);
+        l.Start();
+        Location.Shake();
+        Location.Run(0.8f);
+        Location.Tap("Head", 0.6f);
+        EngineHost.Drag(Location.Find("Stick"), new Vector2(-1, 0.1f), new Vector2(-1, 0.95f));
+        Location.Run(0.5f);
+        Location.Tap("Stick", 0.6f);
+        Location.Select("Head");
+        EngineHost.Tap(Location.Find<Entity>("Stick").GetCell());
+        Tilt(new Vector2(-0.6f, 0), 0.2f);
+        Tilt(Vector2.zero, 0.7f);
+        Location.Use("Hammer", "Hole", 1.6f);
+        Location.Tap("Key", 0.6f);
+        Location.Use("Key", "Lock", 1.2f);
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level055()
+    {
+        Location l = new Location(55);
+        Pad<Level055Keyboard>(l, "6604").tip = Sprite(l, "Tip", 1);
+        l.Start();
+        Location.Type("Pad", "6604");
+        Assert.True(l.Completed);
+    }
+
+    [Fact]
+    public void Level056()
+    {
+        Location l = new Location(56);
+        Level056Box box = l.Add<Level056Box>("Box", 0, 0, 1, false);
+        box.openDoor = Sprite(l, "Open");
+        box.locker = l.Add<Level056Lock>("Latch", 1, 0);
+        box.locker.topBounce = 1;
+        box.locker.bottomBounce = -1;
+        box.locker.box = box.GetComponent<Collider2D>();
+        Level056Ball ball = l.Add<Level056Ball>("Ball", 0, 0, 1, false);
+        ball.glovesEntity = l.Add<Entity>("Gloves", -2, -2);
+        ball.gameObject.AddComponent<Entity>().enabled = false;
+        box.ball = ball.transform;
+        Level056BallInDoor socket = l.Add<Level056BallInDoor>("Socket", 2, 1);
+        socket.ballInGlovesEntity = ball.GetComponent<Entity>();
+        socket.ballInDoor = Sprite(l, "BallInDoor");
+        socket.controller = l.controller;
+        socket.door = l.Add("Door", 2, 2, 1, false).transform;
+        l.Start();
+        EngineHost.Drag(Location.Find("Latch"), new Vector2(1, 0.1f), new Vector2(1, 0.95f));
+        Location.Run(0.5f);
+        Location.Tap("Box", 0.6f);
+        Tilt(new Vector2(-0.6f, 0), 0.2f);
+        Tilt(Vector2.zero, 1.5f);
+        Location.Tap("Gloves", 0.6f);
+        Location.Use("Gloves", "Ball", 0.7f);
+        Location.Use("Ball", "Socket", 4.6f);
+        Assert.True(l.Completed);
+    }
+
+    private static T Pad<T>(Location l, string code) where T : Keyboard
+    {
+        T pad = l.Add<T>("Pad", 0, -2);
+        pad.controller = l.controller;
+        pad.password = code;
+        for (int i = 0; i < 10; i++)
+        {
+            l.Add(i.ToString(), 0.3f * i - 1.35f, -2, 1, false, pad.transform);
+        }
+        return pad;
+    }
+
+    private static SpriteRenderer Sprite(Location l, string name, float alpha = 0)
+    {
+        return l.Add(name, 0, 0, alpha, false).GetComponent<SpriteRenderer>();
+    }
+
+    private static void Tilt(Vector2 tilt, float seconds)
+    {
+        EngineHost.SetAcceleration(new Vector3(tilt.x, tilt.y, -1));
+        Location.Run(seconds);
+    }
+}
