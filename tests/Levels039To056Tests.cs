@@ -118,7 +118,7 @@ public class Levels039To056Tests
     public void Level043()
     {
         Location l = new Location(43);
-        Level043Keyboard pad = Pad<Level043Keyboard>(l, "4821");
+        Level043Keyboard pad = l.Keypad<Level043Keyboard>("4821", 0, -2);
         pad.door = l.Add("Door", 0, 2, 1, false).transform;
         Level043Field field = l.Add<Level043Field>("Fragments", 2, 0);
         field.keyboard = pad.GetComponent<Collider2D>();
@@ -136,7 +136,7 @@ public class Levels039To056Tests
         EngineHost.Drag(Location.Find("Piece0"), new Vector2(-1, 0), new Vector2(-1, 1));
         EngineHost.Drag(Location.Find("Piece1"), new Vector2(0, 0), new Vector2(0, 1));
         Location.Tap("Hide", 1.1f);
-        Location.Type("Pad", "4821");
+        Location.Type("Keypad", "4821");
         Location.Run(1.1f);
         Assert.True(l.Completed);
     }
@@ -172,7 +172,7 @@ public class Levels039To056Tests
     public void Level045()
     {
         Location l = new Location(45);
-        Pad<Level045Keyboard>(l, "3107");
+        l.Keypad<Level045Keyboard>("3107", 0, -2);
         Level045FragmentController fragments = l.Add<Level045FragmentController>("Mirror", 0, 1, 0, false);
         fragments.gameObject.AddComponent<Entity>();
         Level045Mirror mirror = l.Add<Level045Mirror>("Spot", 0, 1, 1, false);
@@ -192,7 +192,7 @@ public class Levels039To056Tests
             Location.Tap("Fragment" + i, 0.6f);
         }
         Location.Use("Mirror", "Spot", 0.6f);
-        Location.Type("Pad", "3107");
+        Location.Type("Keypad", "3107");
         Assert.True(l.Completed);
     }
 
@@ -200,9 +200,9 @@ public class Levels039To056Tests
     public void Level046()
     {
         Location l = new Location(46);
-        Pad<Level046Keyboard>(l, "9052").door = l.Add("Door", 0, 2, 1, false).transform;
+        l.Keypad<Level046Keyboard>("9052", 0, -2).door = l.Add("Door", 0, 2, 1, false).transform;
         l.Start();
-        Location.Type("Pad", "9052");
+        Location.Type("Keypad", "9052");
         Location.Run(1.1f);
         Assert.True(l.Completed);
     }
@@ -378,9 +378,9 @@ public class Levels039To056Tests
     public void Level052()
     {
         Location l = new Location(52);
-        Pad<Level052Keyboard>(l, "7316").target = Sprite(l, "Target", 1);
+        l.Keypad<Level052Keyboard>("7316", 0, -2).target = Sprite(l, "Target", 1);
         l.Start();
-        Location.Type("Pad", "7316");
+        Location.Type("Keypad", "7316");
         Assert.True(l.Completed);
     }
 
@@ -388,7 +388,7 @@ public class Levels039To056Tests
     public void Level053()
     {
         Location l = new Location(53);
-        Pad<Level053Keyboard>(l, "5280").door = l.Add("Door", 0, 2, 1, false).transform;
+        l.Keypad<Level053Keyboard>("5280", 0, -2).door = l.Add("Door", 0, 2, 1, false).transform;
         Level053ShakePhone key = l.Add<Level053ShakePhone>("Key", 1, 1, 1, false);
         key.keyInventary = new Sprite { name = "KeyItem" };
         l.Add<Level053Ambry>("Ambry", -1, 0).keyEntity = key.gameObject.AddComponent<Entity>();
@@ -397,7 +397,7 @@ public class Levels039To056Tests
         Location.Run(0.7f);
         Location.Tap("Key", 0.6f);
         Location.Use("Key", "Ambry", 1.4f);
-        Location.Type("Pad", "5280");
+        Location.Type("Keypad", "5280");
         Location.Run(1.1f);
         Assert.True(l.Completed);
     }
@@ -446,9 +446,9 @@ public class Levels039To056Tests
     public void Level055()
     {
         Location l = new Location(55);
-        Pad<Level055Keyboard>(l, "6604").tip = Sprite(l, "Tip", 1);
+        l.Keypad<Level055Keyboard>("6604", 0, -2).tip = Sprite(l, "Tip", 1);
         l.Start();
-        Location.Type("Pad", "6604");
+        Location.Type("Keypad", "6604");
         Assert.True(l.Completed);
     }
 
@@ -481,18 +481,6 @@ public class Levels039To056Tests
         Location.Use("Gloves", "Ball", 0.7f);
         Location.Use("Ball", "Socket", 4.6f);
         Assert.True(l.Completed);
-    }
-
-    private static T Pad<T>(Location l, string code) where T : Keyboard
-    {
-        T pad = l.Add<T>("Pad", 0, -2);
-        pad.controller = l.controller;
-        pad.password = code;
-        for (int i = 0; i < 10; i++)
-        {
-            l.Add(i.ToString(), 0.3f * i - 1.35f, -2, 1, false, pad.transform);
-        }
-        return pad;
     }
 
     private static SpriteRenderer Sprite(Location l, string name, float alpha = 0)
