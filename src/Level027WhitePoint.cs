@@ -34,6 +34,8 @@ public class Level027WhitePoint : MonoBehaviour
 				{
 					isActive = false;
 					GetComponent<Rigidbody2D>().isKinematic = true;
+					// A kinematic body keeps its velocity; cleared, the ball waits at its start.
+					GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 					AudioManager.Instance.PlaySound ("Error");
 					transform.position = startPos;
 					Invoke ("StartMovePoint", 1f);

@@ -184,8 +184,10 @@ public class Levels021To038Tests
         ball.controller = level.controller;
         level.Start();
         Location.Run(1);
+        EngineHost.SetAcceleration(new Vector3(1, -1, 0));
+        Location.Run(1.5f);
         EngineHost.SetAcceleration(new Vector3(1, 1, 0));
-        Location.Run(2.5f);
+        Location.Run(3.5f);
         Assert.True(level.Completed);
     }
 

@@ -560,7 +560,7 @@ public class Levels057To075Tests
         for (int i = 0; i < 3; i++)
         {
             Level074Log log = level.Add<Level074Log>("Log" + i, 1 + i, 0);
-            log.gameObject.AddComponent<Rigidbody2D>();
+            log.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
             log.stump = stump.transform;
             log.hitController = stump;
             log.halfController = level.Add<Level074LogHalf>("Halves" + i, 0, 0, 1, false);

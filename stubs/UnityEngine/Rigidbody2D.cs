@@ -1,24 +1,15 @@
-// Unity engine stand-in: a body moved each FixedUpdate by its forces and gravity; no collisions.
+// Unity engine stand-in: a body moved each FixedUpdate by its forces and gravity; no collisions. A
+// kinematic body takes no forces nor gravity but keeps moving at its velocity, as in Unity.
 namespace UnityEngine
 {
     public class Rigidbody2D : Component
     {
         internal Vector2 force;
-        bool kinematic;
 
         public Vector2 velocity;
         public float gravityScale = 1f;
         public float mass = 1f;
-
-        public bool isKinematic
-        {
-            get { return kinematic; }
-            set
-            {
-                kinematic = value;
-                if (value) velocity = Vector2.zero;
-            }
-        }
+        public bool isKinematic;
 
         public void AddForce(Vector2 f)
         {
@@ -27,11 +18,11 @@ namespace UnityEngine
 
         internal void Simulate(float dt)
         {
-            if (!kinematic)
+            if (!isKinematic)
             {
                 velocity += (force / mass + new Vector2(0, -9.81f) * gravityScale) * dt;
-                transform.position += (Vector3)(velocity * dt);
             }
+            transform.position += (Vector3)(velocity * dt);
             force = Vector2.zero;
         }
     }
