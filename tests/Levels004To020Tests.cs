@@ -87,7 +87,7 @@ public class Levels004To020Tests
         Entity key = l.Add<Entity>("Key", 1, -1, 0, false);
         Level008Head head = l.Add<Level008Head>("Head", 0, 0);
         head.key = key.GetComponent<SpriteRenderer>();
-        head.head = l.Add("HeadUp", 0, 1, 0, false).GetComponent<SpriteRenderer>();
+        head.head = l.Sprite("HeadUp", 0, 1, 0, false);
         Level008Door door = l.Add<Level008Door>("Door", -2, 0);
         door.keyEntity = key;
         door.controller = l.controller;
@@ -126,7 +126,7 @@ public class Levels004To020Tests
     {
         Location l = new Location(10);
         Level010MouseController hole = l.Add<Level010MouseController>("Hole", 0, 1);
-        hole.mouse = l.Add("HoleMouse", 0, 1, 0, false).GetComponent<SpriteRenderer>();
+        hole.mouse = l.Sprite("HoleMouse", 0, 1, 0, false);
         hole.keyEntity = l.Add<Entity>("Key", 0, 0, 0, false);
         hole.keyEntity.gameObject.AddComponent<Level010Key>().mouse = hole.mouse;
         hole.mouses = new Level010Mouse[3];
@@ -168,9 +168,9 @@ public class Levels004To020Tests
         oil.bottleEntityFull = l.Add<Entity>("FullBottle", 0, 0.5f, 0, false);
         oil.screwHole = l.Add("ScrewHole", 0.5f, 1, 1, false).transform;
         Level011Lever lever = l.Add<Level011Lever>("Lever", 2, 0);
-        lever.rustyLever = l.Add("Rusty", 2, 0, 1, false).GetComponent<SpriteRenderer>();
-        lever.leverOff = l.Add("LeverOff", 2, 0, 0, false).GetComponent<SpriteRenderer>();
-        lever.leverOn = l.Add("LeverOn", 2, 0, 0, false).GetComponent<SpriteRenderer>();
+        lever.rustyLever = l.Sprite("Rusty", 2, 0, 1, false);
+        lever.leverOff = l.Sprite("LeverOff", 2, 0, 0, false);
+        lever.leverOn = l.Sprite("LeverOn", 2, 0, 0, false);
         lever.oilBottleFull = oil.bottleEntityFull;
         lever.controller = l.controller;
         lever.door = l.Add("Door", 0, 0, 1, false).transform;
@@ -211,10 +211,10 @@ public class Levels004To020Tests
         Location l = new Location(13);
         Level013Hole hole = l.Add<Level013Hole>("Hole", 0, 0);
         hole.torchEntity = l.Add<Entity>("Torch", -2, -1);
-        hole.torch = l.Add("TorchIn", 0, 0, 0, false).GetComponent<SpriteRenderer>();
-        hole.torchLight = l.Add("TorchLight", 0, 0, 0, false).GetComponent<SpriteRenderer>();
-        hole.blackHole = l.Add("BlackHole", 0, 0, 1, false).GetComponent<SpriteRenderer>();
-        hole.redBtn = l.Add("RedButton", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        hole.torch = l.Sprite("TorchIn", 0, 0, 0, false);
+        hole.torchLight = l.Sprite("TorchLight", 0, 0, 0, false);
+        hole.blackHole = l.Sprite("BlackHole", 0, 0, 1, false);
+        hole.redBtn = l.Sprite("RedButton", 0, 0, 1, false);
         hole.door = l.Add("Door", 0, 2, 1, false).transform;
         hole.controller = l.controller;
         l.Start();
@@ -283,7 +283,7 @@ public class Levels004To020Tests
         button.screenParts = new SpriteRenderer[4];
         for (int i = 0; i < 4; i++)
         {
-            button.screenParts[i] = l.Add("Part" + i, 2, i + 1, 0, false).GetComponent<SpriteRenderer>();
+            button.screenParts[i] = l.Sprite("Part" + i, 2, i + 1, 0, false);
         }
         Level016Keyboard pad = l.Keypad<Level016Keyboard>("2805", -1, 0);
         button.keyController = pad;
@@ -329,7 +329,7 @@ public class Levels004To020Tests
     {
         Location l = new Location(18);
         Level018CircleController circles = l.Add<Level018CircleController>("Circles", 0, 0, 1, false);
-        circles.numbers = l.Add("Numbers", 0, 2, 1, false).GetComponent<SpriteRenderer>();
+        circles.numbers = l.Sprite("Numbers", 0, 2, 1, false);
         circles.controller = l.controller;
         int[,] steps = { { 90, 180 }, { 60, 120 }, { 120, 0 } };
         circles.circles = new Level018Circle[3];

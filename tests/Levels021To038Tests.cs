@@ -11,7 +11,7 @@ public class Levels021To038Tests
         Entity part = level.Add<Entity>("Part", 0, 0, 0, false);
         Level021Box box = level.Add<Level021Box>("Box", 0, 0, 0, false);
         box.knife = knife;
-        box.openedBox = level.Add("OpenedBox", 0, 0, 0, false).GetComponent<SpriteRenderer>();
+        box.openedBox = level.Sprite("OpenedBox", 0, 0, 0, false);
         box.buttonEntity = part.GetComponent<SpriteRenderer>();
         level.Add<Level021ShakePhone>("Phone", 0, 1).closedBox = box.GetComponent<SpriteRenderer>();
         Level021ButtonsController buttons = level.Add<Level021ButtonsController>("Door", 0, 2);
@@ -25,7 +25,7 @@ public class Levels021To038Tests
             button.btnController = buttons;
         }
         buttons.leftBtn.isUsed = true;
-        buttons.leftBtn.centerButton = level.Add("Center", -1, -2, 0, false).GetComponent<SpriteRenderer>();
+        buttons.leftBtn.centerButton = level.Sprite("Center", -1, -2, 0, false);
         level.Start();
         Location.Tap("Knife", 0.6f);
         Location.Shake();
@@ -54,7 +54,7 @@ public class Levels021To038Tests
         door.holes = new SpriteRenderer[3];
         for (int i = 0; i < 3; i++)
         {
-            door.holes[i] = level.Add("Hole" + i, 1, i * 0.3f, 0, false).GetComponent<SpriteRenderer>();
+            door.holes[i] = level.Sprite("Hole" + i, 1, i * 0.3f, 0, false);
         }
         door.pistolEntity = pistol;
         door.cloutEntity = level.Add<Entity>("Clout", 2, 2);
@@ -105,7 +105,7 @@ public class Levels021To038Tests
         Entity apple = level.Add<Entity>("Apple", 1, 1, 0, false);
         Entity key = level.Add<Entity>("Key", -1, 0, 0);
         key.enabled = false;
-        SpriteRenderer pig = level.Add("Pig", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
+        SpriteRenderer pig = level.Sprite("Pig", -1, 0.5f, 0, false);
         Level024Window window = level.Add<Level024Window>("Window", -1, 0.5f, 0);
         window.key = key.GetComponent<SpriteRenderer>();
         window.pig = pig;
@@ -197,7 +197,7 @@ public class Levels021To038Tests
         Location level = new Location(28);
         Entity key = level.Add<Entity>("Key", 2, -2, 1, false);
         Level028LampController lamp = level.Add<Level028LampController>("Lamp", -2, 0);
-        lamp.rend = level.Add("Darkness", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        lamp.rend = level.Sprite("Darkness", 0, 0, 1, false);
         lamp.key = key.GetComponent<Collider2D>();
         Level028Door door = level.Add<Level028Door>("Door", 0, 2);
         door.keyEntity = key;
@@ -222,8 +222,8 @@ public class Levels021To038Tests
         area.poker = level.Add("Poker", 0, 0, 1, false).transform;
         area.poker.gameObject.SetActive(false);
         area.fire = level.Add("Fire", 1, 0, 1, false).transform;
-        area.hot = level.Add("Hot", 0, 0, 0, false).GetComponent<SpriteRenderer>();
-        SpriteRenderer ice = level.Add("Ice", -1, 0, 1, false).GetComponent<SpriteRenderer>();
+        area.hot = level.Sprite("Hot", 0, 0, 0, false);
+        SpriteRenderer ice = level.Sprite("Ice", -1, 0, 1, false);
         area.handles = new[] { ice.transform };
         Level029Handle handle = level.Add<Level029Handle>("Handle", -1, -1);
         handle.ice = ice;
@@ -262,7 +262,7 @@ public class Levels021To038Tests
         cat.fishEntity = rod.catchs[1].GetComponent<Entity>();
         cat.key = key.GetComponent<Collider2D>();
         cat.cat = cat.GetComponent<SpriteRenderer>();
-        cat.catWithFish = level.Add("CatWithFish", 2, -1, 0, false).GetComponent<SpriteRenderer>();
+        cat.catWithFish = level.Sprite("CatWithFish", 2, -1, 0, false);
         Level030Door door = level.Add<Level030Door>("Door", 0, 2);
         door.controller = level.controller;
         door.keyEntity = key;
@@ -306,7 +306,7 @@ public class Levels021To038Tests
         Location level = new Location(32);
         Level032Light light = level.Add<Level032Light>("Lamp", 2, 2);
         light.batteryEntity = level.Add<Level032TillPhone>("Battery", 0, 1, 1, false).gameObject.AddComponent<Entity>();
-        light.light = level.Add("Glow", 2, 2, 0, false).GetComponent<SpriteRenderer>();
+        light.light = level.Sprite("Glow", 2, 2, 0, false);
         Level032Keyboard keypad = level.Keypad<Level032Keyboard>("905");
         keypad.btnController = keypad.GetComponent<Collider2D>();
         keypad.hiddeItems = new[] { light.light };
@@ -340,7 +340,7 @@ public class Levels021To038Tests
             button.points = new SpriteRenderer[3];
             for (int i = 0; i < 3; i++)
             {
-                button.points[i] = points.points[b * 3 + i] = level.Add(names[b] + i, b * 2 - 1, i, 0, false).GetComponent<SpriteRenderer>();
+                button.points[i] = points.points[b * 3 + i] = level.Sprite(names[b] + i, b * 2 - 1, i, 0, false);
             }
         }
         level.Start();
@@ -365,9 +365,9 @@ public class Levels021To038Tests
         hen.hen = hen.transform;
         hen.bottomPoint = level.Add("BottomPoint", 0, -2, 1, false).transform;
         hen.topPoint = level.Add("TopPoint", 2, -1.2f, 1, false).transform;
-        hen.bottomWheat = level.Add("BottomWheat", 0, -2, 1, false).GetComponent<SpriteRenderer>();
-        hen.topWheat = level.Add("TopWheat", 2, -1.2f, 1, false).GetComponent<SpriteRenderer>();
-        hen.shit = level.Add("Dung", 0, -1.4f, 0, false).GetComponent<SpriteRenderer>();
+        hen.bottomWheat = level.Sprite("BottomWheat", 0, -2, 1, false);
+        hen.topWheat = level.Sprite("TopWheat", 2, -1.2f, 1, false);
+        hen.shit = level.Sprite("Dung", 0, -1.4f, 0, false);
         Level034Key bait = level.Add<Level034Key>("Bait", 0.5f, -1);
         bait.hen = hen.transform;
         bait.henWrapper = hen.GetComponent<Collider2D>();
@@ -435,7 +435,7 @@ public class Levels021To038Tests
         for (int i = 0; i < 2; i++)
         {
             points.lines[i].hasPoints = new[] { points.points[i], points.points[i + 1] };
-            points.lines[i].boldLine = level.Add("Bold" + i, 0, 0, 0, false, points.lines[i].transform).GetComponent<SpriteRenderer>();
+            points.lines[i].boldLine = level.Sprite("Bold" + i, 0, 0, 0, false, points.lines[i].transform);
         }
         points.lines[1].isRed = true;
         a.connectionPoints = new[] { b };
@@ -479,8 +479,8 @@ public class Levels021To038Tests
     {
         Location level = new Location(38);
         Level038Bonfire fire = level.Add<Level038Bonfire>("Bonfire", -1, 0, 0);
-        fire.ironInBucket = level.Add("Iron", -1, 0, 0, false).GetComponent<SpriteRenderer>();
-        fire.metalInBucket = level.Add("Metal", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        fire.ironInBucket = level.Sprite("Iron", -1, 0, 0, false);
+        fire.metalInBucket = level.Sprite("Metal", -1, 0, 0, false);
         fire.bucketWithIronEntity = level.Add<Entity>("IronBucket", -2, 2);
         fire.forcepsEntity = level.Add<Entity>("Forceps", 2, 2);
         Entity form = level.Add<Entity>("Form", 0, 2);

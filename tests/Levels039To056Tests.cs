@@ -68,7 +68,7 @@ public class Levels039To056Tests
         Level041RoundsController rounds = l.Add<Level041RoundsController>("Rounds", 0, 0, 1, false);
         rounds.controller = l.controller;
         rounds.door = l.Add("Door", 0, 0, 1, false).transform;
-        rounds.redLine = l.Add("RedLine", 0, 1, 1, false).GetComponent<SpriteRenderer>();
+        rounds.redLine = l.Sprite("RedLine", 0, 1, 1, false);
         rounds.rounds = new Level041Round[3];
         for (int i = 0; i < 3; i++)
         {
@@ -89,7 +89,7 @@ public class Levels039To056Tests
     {
         Location l = new Location(42);
         Level042ShakePhone shake = l.Add<Level042ShakePhone>("Button", 2, 0, 1, false);
-        shake.rightCover = l.Add("Cover", 2, 0, 0, false).GetComponent<SpriteRenderer>();
+        shake.rightCover = l.Sprite("Cover", 2, 0, 0, false);
         Level042Button button = shake.gameObject.AddComponent<Level042Button>();
         button.fan = l.Add("Fan", 0, -2, 1, false).AddComponent<Animator>();
         button.fan.enabled = false;
@@ -97,8 +97,8 @@ public class Levels039To056Tests
         ball.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0.5f; // no floor holds it
         ball.shadow = l.Add("Shadow", 0, -2, 1, false).transform;
         ball.fanPowerButton = button;
-        ball.brokenBall = l.Add("Broken", 0, -1.5f, 0, false).GetComponent<SpriteRenderer>();
-        ball.key = l.Add("Key", -1, -1.5f, 0, false).GetComponent<SpriteRenderer>();
+        ball.brokenBall = l.Sprite("Broken", 0, -1.5f, 0, false);
+        ball.key = l.Sprite("Key", -1, -1.5f, 0, false);
         Entity key = ball.key.gameObject.AddComponent<Entity>();
         Level042Door door = l.Add<Level042Door>("Door", -2, 0, 1, false);
         door.keyEntity = key;
@@ -177,13 +177,13 @@ public class Levels039To056Tests
         fragments.gameObject.AddComponent<Entity>();
         Level045Mirror mirror = l.Add<Level045Mirror>("Spot", 0, 1, 1, false);
         mirror.mirrorEntity = fragments.GetComponent<Entity>();
-        mirror.mirrorPart = new[] { l.Add("Part", 0, 1, 0, false).GetComponent<SpriteRenderer>() };
+        mirror.mirrorPart = new[] { l.Sprite("Part", 0, 1, 0, false) };
         fragments.mirror = mirror.GetComponent<Collider2D>();
         fragments.fragments = new Level045Fragment[3];
         for (int i = 0; i < 3; i++)
         {
             fragments.fragments[i] = l.Add<Level045Fragment>("Fragment" + i, i - 1, -1);
-            fragments.fragments[i].fragment = l.Add("Slot" + i, i - 1, 1, 0, false).GetComponent<SpriteRenderer>();
+            fragments.fragments[i].fragment = l.Sprite("Slot" + i, i - 1, 1, 0, false);
             fragments.fragments[i].fragmentController = fragments;
         }
         l.Start();
@@ -245,8 +245,8 @@ public class Levels039To056Tests
         player.damage = 0.35f;
         enemy.damage = 0.3f;
         player.healthWrapper = l.Add("Health", 0, 3, 1, false).transform;
-        player.healthLine = Sprite(l, "HealthLine", 1);
-        player.damageSprite = Sprite(l, "Damage");
+        player.healthLine = l.Sprite("HealthLine", 0, 0, 1, false);
+        player.damageSprite = l.Sprite("Damage", 0, 0, 0, false);
         SpriteRenderer[] buttons = new SpriteRenderer[4];
         for (int i = 0; i < 4; i++)
         {
@@ -263,18 +263,18 @@ public class Levels039To056Tests
         enemy.controller = l.controller;
         enemy.enemyWrapper = enemy.transform;
         enemy.damageSprite = l.Add("EnemyDamage", 0, 1, 0, false);
-        enemy.healthLine = Sprite(l, "EnemyHealth", 1);
-        enemy.stand = Sprite(l, "Stand", 1);
-        enemy.leftPreAttack = Sprite(l, "LeftPre");
-        enemy.leftAttack = Sprite(l, "Left");
-        enemy.leftScar = Sprite(l, "LeftScar");
-        enemy.rightPreAttack = Sprite(l, "RightPre");
-        enemy.rightAttack = Sprite(l, "Right");
-        enemy.rightScar = Sprite(l, "RightScar");
-        enemy.topPreAttack = Sprite(l, "TopPre");
-        enemy.topAttack = Sprite(l, "Top");
-        enemy.topScar1 = Sprite(l, "TopScar1");
-        enemy.topScar2 = Sprite(l, "TopScar2");
+        enemy.healthLine = l.Sprite("EnemyHealth", 0, 0, 1, false);
+        enemy.stand = l.Sprite("Stand", 0, 0, 1, false);
+        enemy.leftPreAttack = l.Sprite("LeftPre", 0, 0, 0, false);
+        enemy.leftAttack = l.Sprite("Left", 0, 0, 0, false);
+        enemy.leftScar = l.Sprite("LeftScar", 0, 0, 0, false);
+        enemy.rightPreAttack = l.Sprite("RightPre", 0, 0, 0, false);
+        enemy.rightAttack = l.Sprite("Right", 0, 0, 0, false);
+        enemy.rightScar = l.Sprite("RightScar", 0, 0, 0, false);
+        enemy.topPreAttack = l.Sprite("TopPre", 0, 0, 0, false);
+        enemy.topAttack = l.Sprite("Top", 0, 0, 0, false);
+        enemy.topScar1 = l.Sprite("TopScar1", 0, 0, 0, false);
+        enemy.topScar2 = l.Sprite("TopScar2", 0, 0, 0, false);
         enemy.zombieParts = new[] { enemy.stand };
         l.Start();
         Random.InitState(48);
@@ -315,17 +315,17 @@ public class Levels039To056Tests
         Location l = new Location(50);
         Level050Box box = l.Add<Level050Box>("Box", -1, 0, 0);
         box.knifeEntity = l.Add<Entity>("Knife", -2, -2);
-        box.batteryInBox = l.Add("Battery", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        box.batteryInBox = l.Sprite("Battery", -1, 0, 0, false);
         Level050Flap flap = l.Add<Level050Flap>("Flap", 1, 0);
         flap.batteryEntity = box.batteryInBox.gameObject.AddComponent<Entity>();
-        flap.batteryOn = Sprite(l, "BatteryOn");
-        flap.closeDoor = Sprite(l, "Closed", 1);
-        flap.openDoor = Sprite(l, "Open");
+        flap.batteryOn = l.Sprite("BatteryOn", 0, 0, 0, false);
+        flap.closeDoor = l.Sprite("Closed", 0, 0, 1, false);
+        flap.openDoor = l.Sprite("Open", 0, 0, 0, false);
         flap.onTheRingMetal = l.Add("Ring", 1, 0, 1, false).GetComponent<Collider2D>();
         Level050Door door = l.Add<Level050Door>("Door", 0, 2);
         door.ringEntity = flap.onTheRingMetal.gameObject.AddComponent<Entity>();
         door.handleEntity = l.Add<Entity>("Handle", 2, -2);
-        door.handle = Sprite(l, "DoorHandle");
+        door.handle = l.Sprite("DoorHandle", 0, 0, 0, false);
         Level050Ring dial = l.Add<Level050Ring>("Dial", 0, 2, 0, false);
         dial.validValue = "2134";
         dial.controller = l.controller;
@@ -378,7 +378,7 @@ public class Levels039To056Tests
     public void Level052()
     {
         Location l = new Location(52);
-        l.Keypad<Level052Keyboard>("7316", 0, -2).target = Sprite(l, "Target", 1);
+        l.Keypad<Level052Keyboard>("7316", 0, -2).target = l.Sprite("Target", 0, 0, 1, false);
         l.Start();
         Location.Type("Keypad", "7316");
         Assert.True(l.Completed);
@@ -420,11 +420,11 @@ public class Levels039To056Tests
         Level054Hole hole = l.Add<Level054Hole>("Hole", 0, -1, 0, false);
         bag.hole = hole.GetComponent<Collider2D>();
         hole.hammerEntity = headEntity.combineResult;
-        hole.key = l.Add("Key", 0, -1, 0, false).GetComponent<SpriteRenderer>();
+        hole.key = l.Sprite("Key", 0, -1, 0, false);
         Level054Lock lockDoor = l.Add<Level054Lock>("Lock", 2, 1);
         lockDoor.controller = l.controller;
         lockDoor.keyEntity = hole.key.gameObject.AddComponent<Entity>();
-        lockDoor.tip = Sprite(l, "Tip", 1);
+        lockDoor.tip = l.Sprite("Tip", 0, 0, 1, false);
         l.Start();
         Location.Shake();
         Location.Run(0.8f);
@@ -446,7 +446,7 @@ public class Levels039To056Tests
     public void Level055()
     {
         Location l = new Location(55);
-        l.Keypad<Level055Keyboard>("6604", 0, -2).tip = Sprite(l, "Tip", 1);
+        l.Keypad<Level055Keyboard>("6604", 0, -2).tip = l.Sprite("Tip", 0, 0, 1, false);
         l.Start();
         Location.Type("Keypad", "6604");
         Assert.True(l.Completed);
@@ -457,7 +457,7 @@ public class Levels039To056Tests
     {
         Location l = new Location(56);
         Level056Box box = l.Add<Level056Box>("Box", 0, 0, 1, false);
-        box.openDoor = Sprite(l, "Open");
+        box.openDoor = l.Sprite("Open", 0, 0, 0, false);
         box.locker = l.Add<Level056Lock>("Latch", 1, 0);
         box.locker.topBounce = 1;
         box.locker.bottomBounce = -1;
@@ -468,7 +468,7 @@ public class Levels039To056Tests
         box.ball = ball.transform;
         Level056BallInDoor socket = l.Add<Level056BallInDoor>("Socket", 2, 1);
         socket.ballInGlovesEntity = ball.GetComponent<Entity>();
-        socket.ballInDoor = Sprite(l, "BallInDoor");
+        socket.ballInDoor = l.Sprite("BallInDoor", 0, 0, 0, false);
         socket.controller = l.controller;
         socket.door = l.Add("Door", 2, 2, 1, false).transform;
         l.Start();
@@ -481,11 +481,6 @@ public class Levels039To056Tests
         Location.Use("Gloves", "Ball", 0.7f);
         Location.Use("Ball", "Socket", 4.6f);
         Assert.True(l.Completed);
-    }
-
-    private static SpriteRenderer Sprite(Location l, string name, float alpha = 0)
-    {
-        return l.Add(name, 0, 0, alpha, false).GetComponent<SpriteRenderer>();
     }
 
     private static void Tilt(Vector2 tilt, float seconds)

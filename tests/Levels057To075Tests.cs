@@ -66,11 +66,11 @@ public class Levels057To075Tests
     {
         Location level = new Location(59);
         Level059EmptyFlask mix = level.Add<Level059EmptyFlask>("EmptyFlask", 0, -1, 1, false);
-        mix.waterInFlask = level.Add("Water", 0, -1, 0, false).GetComponent<SpriteRenderer>();
-        mix.magic = level.Add("Magic", 0, 2, 0, false).GetComponent<SpriteRenderer>();
-        mix.monster = level.Add("Monster", 0, 2, 0, false).GetComponent<SpriteRenderer>();
-        mix.man = level.Add("Man", 0, 2, 0, false).GetComponent<SpriteRenderer>();
-        mix.doorColors = level.Add("DoorColors", 0, 3, 1, false).GetComponent<SpriteRenderer>();
+        mix.waterInFlask = level.Sprite("Water", 0, -1, 0, false);
+        mix.magic = level.Sprite("Magic", 0, 2, 0, false);
+        mix.monster = level.Sprite("Monster", 0, 2, 0, false);
+        mix.man = level.Sprite("Man", 0, 2, 0, false);
+        mix.doorColors = level.Sprite("DoorColors", 0, 3, 1, false);
         mix.frog = level.Add("Frog", 0, 2, 1, false).transform;
         mix.sign = level.Add<Level059Sign>("Sign", 1, 3, 0, false);
         mix.controller = level.controller;
@@ -107,7 +107,7 @@ public class Levels057To075Tests
         Entity key = level.Add<Entity>("Key", 0, 1, 1, false);
         Level060Croco croco = level.Add<Level060Croco>("Croco", 0, 1);
         croco.crocoAnimator = croco.gameObject.AddComponent<Animator>();
-        croco.stairMetalInCroco = level.Add("MetalInCroco", 0, 1, 0, false).GetComponent<SpriteRenderer>();
+        croco.stairMetalInCroco = level.Sprite("MetalInCroco", 0, 1, 0, false);
         croco.key = key.GetComponent<SpriteRenderer>();
         croco.stairMetalEntity = stair.GetComponent<Entity>();
         Level060CrocoAnimator events = croco.gameObject.AddComponent<Level060CrocoAnimator>();
@@ -117,7 +117,7 @@ public class Levels057To075Tests
         Level060Lock lockTarget = level.Add<Level060Lock>("Lock", 1, -1);
         lockTarget.keyEntity = key;
         lockTarget.controller = level.controller;
-        lockTarget.openedLock = level.Add("OpenedLock", 1, -1, 0, false).GetComponent<SpriteRenderer>();
+        lockTarget.openedLock = level.Sprite("OpenedLock", 1, -1, 0, false);
         lockTarget.closedLock = lockTarget.GetComponent<SpriteRenderer>();
         lockTarget.hideElements = new[] { lockTarget.closedLock };
         level.Start();
@@ -160,10 +160,10 @@ public class Levels057To075Tests
     {
         Location level = new Location(62);
         Level062ShakePhone board = level.Add<Level062ShakePhone>("Board", 0, 2, 1, false);
-        board.boardOnFloor = level.Add("BoardOnFloor", 0, -2, 0, false).GetComponent<SpriteRenderer>();
+        board.boardOnFloor = level.Sprite("BoardOnFloor", 0, -2, 0, false);
         Level062Rack rack = level.Add<Level062Rack>("Rack", 2, 0);
-        rack.clothesOnRack = level.Add("ClothesOnRack", 2, 0.5f, 1, false).GetComponent<SpriteRenderer>();
-        rack.clothesOnFloor = level.Add("ClothesOnFloor", 2, -2, 0, false).GetComponent<SpriteRenderer>();
+        rack.clothesOnRack = level.Sprite("ClothesOnRack", 2, 0.5f, 1, false);
+        rack.clothesOnFloor = level.Sprite("ClothesOnFloor", 2, -2, 0, false);
         rack.gameObject.AddComponent<Entity>().enabled = false;
         Entity key = level.Add<Entity>("Key", -1, -2, 0, false);
         Level062Crack crack = level.Add<Level062Crack>("Crack", -1, -2, 0);
@@ -194,10 +194,10 @@ public class Levels057To075Tests
         Level063SlidePaper paper = level.Add<Level063SlidePaper>("Paper", -1, -2);
         paper.bronzeKey = keys[0].GetComponent<Collider2D>();
         Level063BronzeLock bronze = level.Add<Level063BronzeLock>("BronzeLock", -1, 1);
-        bronze.closedBox = level.Add("ClosedBox", -1, 0, 1, false).GetComponent<SpriteRenderer>();
-        bronze.openedBox = level.Add("OpenedBox", -1, 0, 0, false).GetComponent<SpriteRenderer>();
+        bronze.closedBox = level.Sprite("ClosedBox", -1, 0, 1, false);
+        bronze.openedBox = level.Sprite("OpenedBox", -1, 0, 0, false);
         Level063SilverLock silver = level.Add<Level063SilverLock>("SilverLock", 0, 1);
-        silver.ambry = level.Add("Ambry", 0, 0, 1, false).GetComponent<SpriteRenderer>();
+        silver.ambry = level.Sprite("Ambry", 0, 0, 1, false);
         Level063GoldLock gold = level.Add<Level063GoldLock>("GoldLock", 1, 1);
         gold.controller = level.controller;
         gold.door = level.Add("Door", 0, 2, 1, false).transform;
@@ -335,8 +335,8 @@ public class Levels057To075Tests
         acid.gloveWithAcid = level.Add<Entity>("GloveWithAcid", 0, 0, 0, false);
         Level067Button button = level.Add<Level067Button>("Button", -1, 0);
         button.gloveWithAcid = acid.gloveWithAcid;
-        button.acidOnDoor = level.Add("AcidOnDoor", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
-        button.panel = level.Add("Panel", -1, 0, 1, false).GetComponent<SpriteRenderer>();
+        button.acidOnDoor = level.Sprite("AcidOnDoor", -1, 0.5f, 0, false);
+        button.panel = level.Sprite("Panel", -1, 0, 1, false);
         button.door = level.Add("Door", 0, 0, 1, false).transform;
         button.controller = level.controller;
         level.Start();
@@ -359,11 +359,11 @@ public class Levels057To075Tests
         Entity key = level.Add<Entity>("Key", 0.75f, 0.7f, 1, false);
         Level068Chain pivot = level.Add<Level068Chain>("Hook", 0, 2);
         pivot.chainEntity = chainItem;
-        pivot.chain = level.Add("Chain", 0, -0.75f, 0, false, pivot.transform).GetComponent<SpriteRenderer>();
+        pivot.chain = level.Sprite("Chain", 0, -0.75f, 0, false, pivot.transform);
         pivot.weight = level.Add("WeightOnChain", 0, -1.5f, 0, false, pivot.transform).transform;
         pivot.safe = level.Add("Safe", 0.75f, 0.7f, 1, false).transform;
         pivot.closedSafeDoor = pivot.safe.GetComponent<SpriteRenderer>();
-        pivot.openedSafeDoor = level.Add("OpenedSafe", 0.75f, 0.7f, 0, false).GetComponent<SpriteRenderer>();
+        pivot.openedSafeDoor = level.Sprite("OpenedSafe", 0.75f, 0.7f, 0, false);
         pivot.keyEntity = key.GetComponent<Collider2D>();
         Level068Weight weight = level.Add<Level068Weight>("Weight", -2, -1.2f);
         weight.weightOnChain = pivot.weight.GetComponent<SpriteRenderer>();
@@ -401,20 +401,20 @@ public class Levels057To075Tests
         Entity bag = level.Add<Entity>("BagWithWater", 0, -1, 0, false);
         Level069Hole hole = level.Add<Level069Hole>("Hole", 0, 0, 0);
         hole.rogEntity = helmet.rogEntity;
-        hole.water = level.Add("Water", 0, -0.5f, 0, false).GetComponent<SpriteRenderer>();
-        hole.splatWater = level.Add("Splat", 0, -0.5f, 0, false).GetComponent<SpriteRenderer>();
-        hole.bag = level.Add("Bag", 0, -1, 1, false).GetComponent<SpriteRenderer>();
+        hole.water = level.Sprite("Water", 0, -0.5f, 0, false);
+        hole.splatWater = level.Sprite("Splat", 0, -0.5f, 0, false);
+        hole.bag = level.Sprite("Bag", 0, -1, 1, false);
         hole.bagWithWater = bag.GetComponent<SpriteRenderer>();
         Entity key = level.Add<Entity>("Key", 2, 1, 0, false);
         Level069Flame flame = level.Add<Level069Flame>("Flame", 2, 1);
         flame.bagWithWaterEntity = bag;
         flame.key = key.GetComponent<SpriteRenderer>();
-        flame.bagWithWater = level.Add("BagOnFlame", 2, 1.5f, 0, false).GetComponent<SpriteRenderer>();
-        flame.waterSplat = level.Add("FlameSplat", 2, 1, 0, false).GetComponent<SpriteRenderer>();
+        flame.bagWithWater = level.Sprite("BagOnFlame", 2, 1.5f, 0, false);
+        flame.waterSplat = level.Sprite("FlameSplat", 2, 1, 0, false);
         flame.steam = flame.gameObject.AddComponent<ParticleSystem>();
         Level069Lock lockA = level.Add<Level069Lock>("LockA", -1, -2);
         Level069Lock lockB = level.Add<Level069Lock>("LockB", 1, -2);
-        SpriteRenderer locker = level.Add("Locker", 0, -2, 1, false).GetComponent<SpriteRenderer>();
+        SpriteRenderer locker = level.Sprite("Locker", 0, -2, 1, false);
         foreach (Level069Lock l in new[] { lockA, lockB })
         {
             l.keyEntity = key;
@@ -439,19 +439,19 @@ public class Levels057To075Tests
     {
         Location level = new Location(70);
         Level070RobotController robot = level.Add<Level070RobotController>("Robot", 0, 1);
-        robot.hand = level.Add("Hand", 1, 1, 1, false).GetComponent<SpriteRenderer>();
-        robot.handWithKey = level.Add("HandWithKey", 1, 1, 0, false).GetComponent<SpriteRenderer>();
+        robot.hand = level.Sprite("Hand", 1, 1, 1, false);
+        robot.handWithKey = level.Sprite("HandWithKey", 1, 1, 0, false);
         robot.key = level.Add<Entity>("Key", 1, 1, 0, false).GetComponent<SpriteRenderer>();
         robot.parts = new Level070Part[3];
         for (int i = 0; i < 3; i++)
         {
             robot.parts[i] = level.Add<Level070Part>("Part" + i, i - 1, -2, i == 0 ? 0 : 1, i > 0);
-            robot.parts[i].robotPart = level.Add("RobotPart" + i, 0, i, 0, false).GetComponent<SpriteRenderer>();
+            robot.parts[i].robotPart = level.Sprite("RobotPart" + i, 0, i, 0, false);
             robot.parts[i].robot = robot;
         }
         Level070ShakePhone shake = level.Add<Level070ShakePhone>("Shelf", -2, 2, 1, false);
-        shake.cover = level.Add("Cover", -2, 2, 0, false).GetComponent<SpriteRenderer>();
-        shake.backet = level.Add("Backet", -2, 2, 0, false).GetComponent<SpriteRenderer>();
+        shake.cover = level.Sprite("Cover", -2, 2, 0, false);
+        shake.backet = level.Sprite("Backet", -2, 2, 0, false);
         shake.footPart = robot.parts[0].GetComponent<SpriteRenderer>();
         Level070Door door = level.Add<Level070Door>("Door", -2, 0);
         door.keyEntity = robot.key.GetComponent<Entity>();
@@ -492,7 +492,7 @@ public class Levels057To075Tests
     {
         Location level = new Location(72);
         Level072ShakePhone box = level.Add<Level072ShakePhone>("Box", 0, 2, 1, false);
-        box.boxOnFloor = level.Add("BoxOnFloor", -0.5f, -0.5f, 0, false).GetComponent<SpriteRenderer>();
+        box.boxOnFloor = level.Sprite("BoxOnFloor", -0.5f, -0.5f, 0, false);
         Entity knife = level.Add<Entity>("Knife", -1, -1, 0, false);
         Entity cutter = level.Add<Entity>("Cutter", 1, -1, 0, false);
         knife.combineWith = cutter;
@@ -504,7 +504,7 @@ public class Levels057To075Tests
         chain.dust = chain.gameObject.AddComponent<ParticleSystem>();
         chain.alienDust = level.Add("Alien", 1, 1, 1, false).AddComponent<ParticleSystem>();
         chain.alien = chain.alienDust.GetComponent<SpriteRenderer>();
-        chain.door = level.Add("Door", 0, 1, 1, false).GetComponent<SpriteRenderer>();
+        chain.door = level.Sprite("Door", 0, 1, 1, false);
         chain.controller = level.controller;
         level.Start();
         Location.Shake();
@@ -529,9 +529,9 @@ public class Levels057To075Tests
         button.tillController = panel;
         Level073Drone drone = level.Add<Level073Drone>("Drone", -1, 0);
         drone.battaryEntity = battery;
-        drone.openedDrone = level.Add("OpenedDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
-        drone.battaryInDrone = level.Add("BatteryInDrone", -1, 0, 0, false).GetComponent<SpriteRenderer>();
-        drone.title = level.Add("Title", -1, 0.5f, 0, false).GetComponent<SpriteRenderer>();
+        drone.openedDrone = level.Sprite("OpenedDrone", -1, 0, 0, false);
+        drone.battaryInDrone = level.Sprite("BatteryInDrone", -1, 0, 0, false);
+        drone.title = level.Sprite("Title", -1, 0.5f, 0, false);
         level.Keypad<Level073Keyboard>("4719", 0, -2).door = level.Add("Door", 0, 3, 1, false).transform;
         level.Start();
         EngineHost.SetAcceleration(new Vector3(0.5f, 0, -0.85f));
@@ -605,7 +605,7 @@ public class Levels057To075Tests
         for (int i = 0; i < 3; i++)
         {
             parts[i] = level.Add<Entity>("LoupPart" + i, i - 1, -2);
-            placed[i] = level.Add("PlacedPart" + i, 0.4f, 1.1f, 0, false).GetComponent<SpriteRenderer>();
+            placed[i] = level.Sprite("PlacedPart" + i, 0.4f, 1.1f, 0, false);
         }
         holder.part = parts[0];
         holder.part1 = parts[1];

@@ -32,6 +32,11 @@ public class Location
         return Add(name, x, y, alpha, collider, parent).AddComponent<T>();
     }
 
+    public SpriteRenderer Sprite(string name, float x = 0, float y = 0, float alpha = 1, bool collider = true, Transform parent = null)
+    {
+        return Add(name, x, y, alpha, collider, parent).GetComponent<SpriteRenderer>();
+    }
+
     /// <summary>A keypad with the code, its keys 0 to 9 as children.</summary>
     public T Keypad<T>(string code, float x = 0, float y = -1) where T : Keyboard
     {
