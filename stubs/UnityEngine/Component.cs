@@ -1,5 +1,4 @@
 // Unity engine stand-in: a part of a GameObject.
-using System;
 
 namespace UnityEngine
 {
@@ -26,11 +25,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return go.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return go.GetComponent(type);
         }
     }
 }

@@ -19,11 +19,6 @@ namespace UnityEngine
             EngineHost.invokes.RemoveAll(i => i.target == this);
         }
 
-        public void CancelInvoke(string methodName)
-        {
-            EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
-        }
-
         public Coroutine StartCoroutine(string methodName)
         {
             return StartCoroutine((IEnumerator)EngineHost.Find(GetType(), methodName).Invoke(this, null));

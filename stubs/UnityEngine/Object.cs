@@ -29,11 +29,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !IsNull(o);
-        }
-
         public override bool Equals(object other)
         {
             return this == other as Object && (other is Object || other == null);
@@ -56,11 +51,6 @@ namespace UnityEngine
             GameObject clone = Cloner.Clone(source);
             if (original is Component) return clone.GetComponent(original.GetType());
             return clone;
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Instantiate((Object)original);
         }
 
         public static void Destroy(Object obj)

@@ -8,7 +8,6 @@ namespace UnityEngine
 
         public Vector2 velocity;
         public float gravityScale = 1f;
-        public float mass = 1f;
         public bool isKinematic;
 
         public void AddForce(Vector2 f)
@@ -20,7 +19,7 @@ namespace UnityEngine
         {
             if (!isKinematic)
             {
-                velocity += (force / mass + new Vector2(0, -9.81f) * gravityScale) * dt;
+                velocity += (force + new Vector2(0, -9.81f) * gravityScale) * dt;
             }
             transform.position += (Vector3)(velocity * dt);
             force = Vector2.zero;

@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Sprite sprite;
-        public bool flipX;
         public bool flipY;
     }
 }

@@ -4,7 +4,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get { return deltaTime; } }
         public static float time { get; internal set; }
     }
 }
