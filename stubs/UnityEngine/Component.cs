@@ -1,5 +1,4 @@
 // Unity engine stand-in: a part of a GameObject.
-
 namespace UnityEngine
 {
     public class Component : Object
