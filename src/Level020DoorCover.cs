@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public class Level020DoorCover : MonoBehaviour, IDragHandler, IBeginDragHandler, IPointerUpHandler
+public class Level020DoorCover : MonoBehaviour, IDragHandler, IBeginDragHandler, IPointerUpHandler, IPointerDownHandler
 {
     public Entity puttyKnife;
 
@@ -40,6 +40,10 @@ public class Level020DoorCover : MonoBehaviour, IDragHandler, IBeginDragHandler,
         {
             isCrack = true;
         }
+    }
+
+    public void OnPointerDown(PointerEventData eventData)
+    {
     }
 
     public void OnPointerUp(PointerEventData eventData)

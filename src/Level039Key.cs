@@ -104,6 +104,7 @@ public class Level039Key : MonoBehaviour, IPointerClickHandler
                     {
                         key.enabled = true;
                         key.PushToInventory(false);
+                        enabled = false;
                         AudioManager.Instance.PlaySound("DragWood");
                         tableController.transform.DOLocalMoveX(-5, 1.5f).SetDelay(0.5f);
                     }

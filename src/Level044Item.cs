@@ -33,7 +33,7 @@ public class Level044Item : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
             transform.position = new Vector3 (scalePans [0].transform.position.x, 
                 scalePans [0].transform.position.y + 0.3f, scalePans [0].transform.position.z - 0.01f);
             // Push before pop: each call refreshes the screen, and the item is removed from the
-            // other pan so it is never counted twice.
+            // other pan; while it is on both, the screen does not count it as placed.
             scalePans [0].PushItem (this);
             scalePans [1].PopItem (this);
         }

@@ -64,10 +64,10 @@ public class Level044Screen : MonoBehaviour
     void CheckWeight (int weight)
     {
         if (!isComplete) {
-            // Breaks at the first item not on a pan; the door opens only when the last item is
+            // Breaks at the first item not on exactly one pan; the door opens only when the last item is
             // reached and the total is exactly 0.
             for (int i = 0; i < items.Length; i++) {
-                if (!items [i].inScale)
+                if (!items [i].inScale || leftLibra.items.Contains (items [i]) == rightLibra.items.Contains (items [i]))
                     break;
                 if (i == items.Length - 1 && weight == 0)
                     OpenDoor ();

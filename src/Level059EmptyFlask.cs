@@ -59,7 +59,7 @@ public class Level059EmptyFlask : MonoBehaviour, IDragHandler, IEndDragHandler
     public void OnDrag(PointerEventData eventData)
     {
         // The flask cannot be dragged before six pours.
-        if (count == 6)
+        if (count >= 6)
         {
             Vector3 newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             transform.position = new Vector3(newPos.x, newPos.y, -0.1f);

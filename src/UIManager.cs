@@ -76,16 +76,13 @@ public class UIManager : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// Only the stored preference and icon change here; the active localization language is not
-    /// switched by this method.
-    /// </summary>
     public void ChangeLanguage() {
         if (PreferencesManager.Instance.GetLang() == PreferencesManager.LANGUAGE_EN) {
             PreferencesManager.Instance.SetLang(PreferencesManager.LANGUAGE_RU);
         } else {
             PreferencesManager.Instance.SetLang(PreferencesManager.LANGUAGE_EN);
         }
+        SmartLocalization.LanguageManager.Instance.ChangeLanguage(PreferencesManager.Instance.GetLang());
         AudioManager.Instance.PlaySound("Tap");
         this.UpdateLangIcon();
     }

@@ -385,6 +385,13 @@ public class Levels004To020Tests
         l.Start();
         Location.Tap("Knife", 0.6f);
         Location.Select("Knife");
+        SpriteRenderer scraped = Location.Find<SpriteRenderer>("DoorCover");
+        EngineHost.Drag(scraped, new Vector2(0.5f, 2), new Vector2(0, 2));
+        Location.Select("Knife"); // deselected: letting go ended the scraping
+        float alpha = scraped.color.a;
+        EngineHost.Drag(scraped, new Vector2(0.5f, 2), new Vector2(0, 2));
+        Assert.Equal(alpha, scraped.color.a);
+        Location.Select("Knife");
         Vector2[] path = new Vector2[110];
         for (int i = 0; i < path.Length; i++)
         {

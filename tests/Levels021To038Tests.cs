@@ -405,6 +405,14 @@ public class Levels021To038Tests
         level.Start();
         EngineHost.SetAcceleration(new Vector3(-0.7f, -0.7f, 0));
         Location.Run(0.1f);
+        Transform turning = Location.Find("Wheel").transform;
+        EngineHost.Press(turning);
+        EngineHost.SetAcceleration(new Vector3(0.7f, -0.7f, 0));
+        Location.Run(0.1f);
+        Assert.Equal(315, turning.eulerAngles.z, 1);
+        EngineHost.Release();
+        Location.Run(0.1f);
+        Assert.Equal(45, turning.eulerAngles.z, 1);
         Location.Type("Keypad", "2857");
         Assert.True(level.Completed);
     }

@@ -31,7 +31,9 @@ public class Levels039To056Tests
             Location.Find<Level039Table>("Table").CompleteAnimation(); // the clip ends
             Location.Tap("Cup" + i, 0.7f);
         }
-        Location.Use("Key", "Door");
+        Location.Tap("Key", 1.1f); // the key in its cell selects it and stays shown
+        Assert.True(Location.Find<SpriteRenderer>("Key").enabled);
+        Location.Tap("Door", 2);
         Assert.True(l.Completed);
     }
 
@@ -161,10 +163,14 @@ public class Levels039To056Tests
             screen.items[i].scalePans = pans;
         }
         l.Start();
-        for (int i = 0; i < 3; i++)
-        {
-            EngineHost.Drag(Location.Find("Weight" + i), new Vector2(i < 2 ? -1.5f : 1.5f, 0.1f));
-        }
+        void Put(int weight, float x) { EngineHost.Drag(Location.Find("Weight" + weight), new Vector2(x, 0.1f)); }
+        Put(0, -1.5f);
+        Put(1, 1.5f);
+        Put(2, 1.5f);
+        Put(2, -1.5f); // on both pans for one refresh, which reads 0; the pans then read -4
+        Assert.False(l.Completed);
+        Put(2, 1.5f);
+        Put(1, -1.5f);
         Assert.True(l.Completed);
     }
 

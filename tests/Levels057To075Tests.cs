@@ -85,13 +85,19 @@ public class Levels057To075Tests
             mix.flasks[i].value = names[i].Substring(0, 1);
         }
         level.Start();
-        foreach (char c in mix.validValue)
+        void Pour(string pours)
         {
-            string flask = System.Array.Find(names, n => n[0] == c);
-            EngineHost.Drag(Location.Find(flask), Location.Find(flask).transform.position, new Vector2(0, -1));
-            Location.Run(0.6f);
+            foreach (char c in pours)
+            {
+                string flask = System.Array.Find(names, n => n[0] == c);
+                EngineHost.Drag(Location.Find(flask), Location.Find(flask).transform.position, new Vector2(0, -1));
+                Location.Run(0.6f);
+            }
+            EngineHost.Drag(Location.Find("EmptyFlask"), new Vector2(0, -1), new Vector2(0, 1), new Vector2(0, 2));
         }
-        EngineHost.Drag(Location.Find("EmptyFlask"), new Vector2(0, -1), new Vector2(0, 1), new Vector2(0, 2));
+        Pour("RRYYBBA"); // seven pours: the wrong spell, then the flasks refill
+        Location.Run(12);
+        Pour(mix.validValue);
         Location.Run(4);
         Assert.True(level.Completed);
     }

@@ -54,6 +54,9 @@ public class MenuTests
         Location.Tap("LangButton");
         Assert.Equal(PreferencesManager.LANGUAGE_EN, PreferencesManager.Instance.GetLang());
         Assert.Equal("IconEN", UIManager.Instance.langIcon.sprite.name);
+        Assert.Equal("en", LanguageManager.Instance.CurrentLanguage);
+        Location.Tap("LangButton");
+        Assert.Equal("ru", LanguageManager.Instance.CurrentLanguage);
     }
 
     [Fact]

@@ -144,6 +144,7 @@ namespace UnityEngine
             Input.mousePosition = data.position;
             Input.downFrame = frameCount;
             if (!Hits(go)) return;
+            data.pointerEnter = go;
             data.pointerPress = ExecuteHierarchy<IPointerDownHandler>(go, h => h.OnPointerDown(data)) ?? Handler<IPointerClickHandler>(go);
             data.pointerDrag = Handler<IDragHandler>(go);
         }
@@ -169,7 +170,8 @@ namespace UnityEngine
             Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
         }
 
-        /// <summary>A pointer goes up; where it did not drag, the object pressed gets the click.</summary>
+        /// <summary>A pointer goes up; where it did not drag, the object pressed gets the click. The
+        /// object it went down on then gets the exit, as a lifted touch does.</summary>
         public static void Release(int pointer = 0)
         {
             PointerEventData data = pointers[pointer];
@@ -178,6 +180,7 @@ namespace UnityEngine
             Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
             if (data.eligibleForClick && !data.dragging) Execute<IPointerClickHandler>(data.pointerPress, h => h.OnPointerClick(data));
             if (data.dragging) Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
+            if (data.pointerEnter != null) ExecuteHierarchy<IPointerExitHandler>(data.pointerEnter, h => h.OnPointerExit(data));
         }
 
         /// <summary>A drag from an object along world points, one frame a point.</summary>

@@ -5,6 +5,7 @@ namespace UnityEngine.EventSystems
     {
         public int pointerId;
         public Vector2 position;
+        internal GameObject pointerEnter;
         internal GameObject pointerPress;
         internal GameObject pointerDrag;
         internal bool dragging;
