@@ -3,8 +3,8 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// Plays the engine's part: builds the main scene, hands Resources the location of level 004 and
-/// runs the frames, reading the player's actions from standard input, one a line: "tap NAME",
+/// Plays the engine's part: builds the main scene, hands Resources the locations of levels 004 and
+/// 005 and runs the frames, reading the player's actions from standard input, one a line: "tap NAME",
 /// "accel X Y Z", "wait SECONDS". It prints what the game does.
 /// </summary>
 public static class Program
@@ -13,6 +13,7 @@ public static class Program
     {
         MainScene.Build();
         Level004Location.Build();
+        Level005Location.Build();
         EngineHost.Frame();
         int level = 0;
         int progress = PreferencesManager.Instance.GetProgress();
