@@ -24,6 +24,9 @@ public class Level004Lock : MonoBehaviour, IPointerClickHandler
         if (cell != null && cell.GetEntity().Equals(keyEntity))
         {
             TutorialController.Instance.Reset();
+            // Disabled at once so a second click during the key's move or the fade cannot start
+            // another unlock.
+            gameObject.GetComponent<Collider2D>().enabled = false;
             keyEntity.transform.DOScale(150, 0.5f).OnComplete(() =>
             {
                 keyEntity.transform.DOScale(100, 0.3f);
@@ -37,9 +40,6 @@ public class Level004Lock : MonoBehaviour, IPointerClickHandler
             {
                 AudioManager.Instance.PlaySound("Unlock");
                 keyEntity.Use();
-                // Disabled before the fade so a second click during the 1 second fade cannot start
-                // another unlock.
-                gameObject.GetComponent<Collider2D>().enabled = false;
                 gameObject.GetComponent<SpriteRenderer>().DOFade(0, 1f).OnComplete(() =>
                 {
                     gameObject.SetActive(false);

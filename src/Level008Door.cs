@@ -24,6 +24,8 @@ public class Level008Door : MonoBehaviour, IPointerClickHandler
         if (cell != null && cell.GetEntity().Equals(keyEntity))
         {
             TutorialController.Instance.Reset();
+            // Disabled at once, so another click during the key's move starts nothing.
+            enabled = false;
             keyEntity.transform.DOScale(150, 0.5f).OnComplete(() =>
             {
                 keyEntity.transform.DOScale(100, 0.3f);
@@ -38,9 +40,6 @@ public class Level008Door : MonoBehaviour, IPointerClickHandler
                 AudioManager.Instance.PlaySound("Unlock");
                 keyEntity.Use();
                 controller.CompleteLevel();
-                // Pointer events are still delivered to a disabled component, so this does not
-                // block another click.
-                enabled = false;
             });
         }
     }

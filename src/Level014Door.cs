@@ -16,6 +16,8 @@ public class Level014Door : MonoBehaviour, IPointerClickHandler
 
         if (selCell != null && selCell.GetEntity().Equals(keyEntity))
         {
+            // Disabled at once, so another tap during the key's move starts nothing.
+            enabled = false;
             keyEntity.transform.DOScale(150, 0.5f).OnComplete(() => {
                 keyEntity.transform.DOScale(100, 0.3f);
             });

@@ -13,6 +13,8 @@ public class Level021Box : MonoBehaviour, IPointerClickHandler
         InventoryCell cell = InventoryController.Instance.GetSelectedCell();
         if (cell != null && cell.GetEntity().Equals(knife))
         {
+            // Disabled at once, so clicks on the box start no second cut while the knife moves.
+            enabled = false;
             // The knife grows to 150, settles back to 100, and then moves in two steps to the box,
             // cutting it open.
             knife.transform.DOScale(150, 0.5f).OnComplete(delegate
@@ -29,15 +31,12 @@ public class Level021Box : MonoBehaviour, IPointerClickHandler
                     openedBox.GetComponent<SpriteRenderer>().DOFade(1, 0.5f);
                     buttonEntity.GetComponent<SpriteRenderer>().DOFade(1, 0.5f).OnComplete(delegate {
 
-                        // Clicks on the box stop and the button becomes clickable only once the
+                        // The box's collider goes and the button becomes clickable only once the
                         // button has fully faded in.
                         GetComponent<Collider2D>().enabled = false;
                         buttonEntity.GetComponent<Collider2D>().enabled = true;
                     });
                 });
-                // This disables only this component's Update-style callbacks. Clicks still reach
-                // it until its collider is turned off after the fade.
-                enabled = false;
             });
         }
     }

@@ -27,6 +27,9 @@ public class Level036Line : MonoBehaviour {
 
     public void Reset()
     {
+        // Colour and fade tweens still running are stopped, so they cannot undo the reset.
+        GetComponent<SpriteRenderer>().DOKill();
+        boldLine.DOKill();
         GetComponent<SpriteRenderer>().color = startLineColor;
         isRed = isRedConst;
         isActive = false;

@@ -14,7 +14,7 @@ public class Level037Part : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
     {
         if (partsController.isActive)
         {
-            prePos = transform.position;
+            prePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
     }
 
@@ -45,6 +45,8 @@ public class Level037Part : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
     void MoveItem(float angle)
     {
         AudioManager.Instance.PlaySound("Tap");
+        // A move still running ends first, so this one starts from the grid.
+        transform.DOKill(true);
         if (angle < 135 && angle >= 45 && !isHorizontal)
         {
             if (borderPoints[0].position.y < 2.35f && partsController.GetPart(borderPoints[0], isHorizontal, this, false) == null)
@@ -77,7 +79,7 @@ public class Level037Part : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
                     {
                         if (borderPoints[1].position.x > 1)
                         {
-                            transform.DOLocalMoveX(transform.position.x + 0.54f, 0.3f);
+                            transform.DOMoveX(transform.position.x + 0.54f, 0.3f);
                             partsController.HideField();
                             this.enabled = false;
                         }

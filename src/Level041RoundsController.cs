@@ -10,10 +10,11 @@ public class Level041RoundsController : MonoBehaviour
 
     /// <summary>
     /// The door opens only when every round is disabled; the loop reaches the last index only if
-    /// none was still enabled.
+    /// none was still enabled. Once the door opens, the controller is disabled and checks no more.
     /// </summary>
     public void CheckRounds()
     {
+        if (!enabled) return;
         for (int i = 0; i < rounds.Length; i++)
         {
             if (rounds[i].enabled)

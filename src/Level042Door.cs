@@ -16,6 +16,7 @@ public class Level042Door : MonoBehaviour, IPointerClickHandler
 
         if (inventoryCell != null && inventoryCell.GetEntity().Equals(keyEntity))
         {
+            enabled = false;
             keyEntity.transform.DOScale(150, 0.5f).OnComplete(() =>
             {
                 keyEntity.transform.DOScale(100, 0.3f);

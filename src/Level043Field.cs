@@ -21,6 +21,8 @@ public class Level043Field : MonoBehaviour, IPointerClickHandler
 
     public void Field()
     {
+        // A slide still running is stopped, so its callback cannot undo this toggle.
+        field.DOKill();
         switch (fieldState)
         {
             case 0:

@@ -53,9 +53,10 @@ public class Level049Item : MonoBehaviour, IDragHandler, IEndDragHandler
         // The item snaps to the cell it now occupies.
         Vector3 currentCell = cellsController.cells[row, column].transform.localPosition;
         transform.localPosition = new Vector3(currentCell.x, currentCell.y, 0f);
-        // Every drag counts as a move, even one with no swap. The third move resets the board.
+        // Every drag counts as a move, even one with no swap. The third move resets the board,
+        // unless it solved the puzzle.
         cellsController.steps++;
-        if (cellsController.steps > 2)
+        if (cellsController.steps > 2 && cellsController.enabled)
         {
             AudioManager.Instance.PlaySound("Error");
             cellsController.Reset();

@@ -16,6 +16,8 @@ public class Level053Ambry : MonoBehaviour, IPointerClickHandler
 			// The tutorial is reset before the key animation, as soon as the correct item is
 			// chosen.
 			TutorialController.Instance.Reset();
+			// Disabled at once, so another tap during the key's move starts nothing.
+			enabled = false;
 
 			keyEntity.transform.DOScale (150, 0.5f).OnComplete (() =>
 			{

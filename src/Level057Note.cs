@@ -29,8 +29,8 @@ public class Level057Note : MonoBehaviour, IPointerClickHandler
         aSource.clip = clip;
         aSource.pitch = pitch;
         aSource.Play();
-        // The lifetime is based on the clip length, not on the time adjusted for pitch.
-        Destroy(tempGO, clip.length);
+        // The lifetime is the clip length adjusted for pitch, so a slowed note plays to its end.
+        Destroy(tempGO, clip.length / pitch);
         return aSource;
     }
 }

@@ -21,6 +21,7 @@ public class Level060Lock : MonoBehaviour, IPointerClickHandler
         {
             if(cell.GetEntity().Equals(keyEntity))
             {
+                GetComponent<Collider2D>().enabled = false;
                 // Enlarges the key to 150 and settles it back to 100 while it moves.
                 keyEntity.transform.DOScale(150, 0.5f).OnComplete(delegate 
                 {
@@ -35,7 +36,6 @@ public class Level060Lock : MonoBehaviour, IPointerClickHandler
                 {
                     AudioManager.Instance.PlaySound("Unlock");
                     keyEntity.Use();
-                    GetComponent<Collider2D>().enabled = false;
                     openedLock.DOFade(1, 0.5f);
                     closedLock.DOFade(0, 0.5f);
 

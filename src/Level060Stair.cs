@@ -11,6 +11,8 @@ public class Level060Stair : MonoBehaviour, IPointerClickHandler
         InventoryCell cell = InventoryController.Instance.GetSelectedCell();
         if (cell != null && cell.GetEntity().Equals(sawResultEntity))
         {
+            // Disabled at once, so later clicks do nothing while the saw moves and strokes.
+            enabled = false;
             sawResultEntity.transform.DOScale(150, 0.5f).OnComplete(() => {
                 sawResultEntity.transform.DOScale(100, 0.3f);
             });
@@ -30,9 +32,6 @@ public class Level060Stair : MonoBehaviour, IPointerClickHandler
                         GetComponent<Entity>().PushToInventory(false);
                     });
                 });
-                // Disabled after the first leg, so later clicks do nothing even while the stroke
-                // is still playing.
-                enabled = false;
             });
         }
     }

@@ -11,6 +11,9 @@ public class Level065SquareController : MonoBehaviour
 
     public void CheckSquares()
     {
+        // A tap cancels a door opening still pending; it is scheduled again only if the pattern
+        // stays right.
+        CancelInvoke();
         // All squares must match, checked in order with early exit on the first mismatch.
         for (int i = 0; i < squares.Length; i++)
         {
@@ -18,8 +21,6 @@ public class Level065SquareController : MonoBehaviour
 
             if(i == squares.Length - 1)
             {
-                // Can be scheduled again if a square is tapped within 0.3 s while the pattern
-                // stays right.
                 Invoke("OpenDoor", 0.3f);
             }
         }

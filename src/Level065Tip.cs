@@ -11,6 +11,9 @@ public class Level065Tip : MonoBehaviour, IPointerClickHandler
         InventoryCell cell = InventoryController.Instance.GetSelectedCell();
         if (cell != null && cell.GetEntity().Equals(knifeEntity))
         {
+            // Collider and script disabled at once so the tear cannot be cut again.
+            GetComponent<Collider2D>().enabled = false;
+            enabled = false;
             knifeEntity.transform.DOScale(150, 0.5f).OnComplete(() => {
                 knifeEntity.transform.DOScale(60, 0.3f);
             });
@@ -26,9 +29,6 @@ public class Level065Tip : MonoBehaviour, IPointerClickHandler
                 })
                 .OnComplete(()=> {
                     knifeEntity.Use();
-                    // Collider and script disabled so the tear cannot be cut again.
-                    GetComponent<Collider2D>().enabled = false;
-                    enabled = false;
                 });
             });
         }

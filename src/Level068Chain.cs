@@ -49,12 +49,13 @@ public class Level068Chain : MonoBehaviour, IPointerClickHandler
                 time -= Time.deltaTime;
                 if (time <= 0)
                 {
-                    // preAngle is resampled every 0.1 s. The speed is the degree change since the
-                    // sample divided by 0.1, so 12 degrees gives 120 per second.
+                    // preAngle is resampled every 0.1 s. The speed is the shortest degree change
+                    // since the sample divided by 0.1, so 12 degrees gives 120 per second, across 0
+                    // too.
                     time = 0.1f;
                     preAngle = transform.eulerAngles.z;
                 }
-                speed = Mathf.Abs(transform.eulerAngles.z - preAngle) / 0.1f;
+                speed = Mathf.Abs(Mathf.DeltaAngle(preAngle, transform.eulerAngles.z)) / 0.1f;
                 // The weight must be within 0.5 of the safe and moving faster than 100 degrees per
                 // second.
                 if (Vector2.Distance(weight.position, safe.position) < 0.5f && speed > 100)

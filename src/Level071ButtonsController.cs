@@ -12,6 +12,8 @@ public class Level071ButtonsController : MonoBehaviour
     /// </summary>
     public void CheckButtons()
     {
+        // Disabled once solved, so later taps on the buttons open nothing again.
+        if (!enabled) return;
         for (int i = 0; i < buttons.Length; i++)
         {
             if (!buttons[i].IsValidColor())
@@ -23,8 +25,6 @@ public class Level071ButtonsController : MonoBehaviour
                 if (i == buttons.Length - 1)
                 {
                     Invoke("OpenDoor", 0.5f);
-                    // Disabling the component does not stop pointer clicks on the buttons, so
-                    // CheckButtons can still run.
                     enabled = false;
                 }
             }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -30,7 +31,8 @@ public class Levels021To038Tests
         Location.Tap("Knife", 0.6f);
         Location.Shake();
         Location.Run(0.6f);
-        Location.Use("Knife", "Box", 2);
+        string cut = Location.Output(() => { Location.Use("Knife", "Box", 0.1f); Location.Tap("Box", 2); });
+        Assert.Single(Regex.Matches(cut, "Sound: CottonRip"));
         Location.Tap("Part", 0.6f);
         Location.Use("Part", "LeftBtn", 0.6f);
         EngineHost.Press(Location.Find("LeftBtn"), 0);
@@ -475,7 +477,13 @@ public class Levels021To038Tests
         level.Start();
         Location.Tap("Button", 1.1f);
         Swipe("Blocker", Vector2.up);
+        // A short swipe from the right end toward the centre goes left
+        Swipe("MainPart", new Vector2(-0.5f, 0), new Vector2(0.25f, 0));
+        Assert.Equal(-0.58f, Location.Find("MainPart").transform.position.x, 3);
+        // A second swipe while the first still moves starts from the grid
+        Swipe("MainPart", Vector2.right, Vector2.zero, 0.1f);
         Swipe("MainPart", Vector2.right);
+        Assert.Equal(0.5f, Location.Find("MainPart").transform.position.x, 3);
         Swipe("MainPart", Vector2.right);
         Swipe("MainPart", Vector2.right);
         Location.Run(2.1f);
@@ -527,12 +535,13 @@ public class Levels021To038Tests
         return part;
     }
 
-    private static void Swipe(string part, Vector2 direction)
+    private static void Swipe(string part, Vector2 direction, Vector2 from = default(Vector2), float wait = 0.4f)
     {
         GameObject go = Location.Find(part);
-        EngineHost.Press(go);
-        EngineHost.MoveTo((Vector2)go.transform.position + direction * 0.5f);
+        Vector2 start = (Vector2)go.transform.position + from;
+        EngineHost.Press(go, 0, start);
+        EngineHost.MoveTo(start + direction * 0.5f);
         EngineHost.Release();
-        Location.Run(0.4f);
+        Location.Run(wait);
     }
 }

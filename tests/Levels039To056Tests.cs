@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -78,11 +79,10 @@ public class Levels039To056Tests
             rounds.rounds[i].roundsController = rounds;
         }
         l.Start();
-        for (int i = 0; i < 3; i++)
-        {
-            Location.Tap("Round" + i, 0.6f);
-        }
-        Location.Run(1.6f);
+        Location.Tap("Round0", 0.6f);
+        // The last two within half a second: the door opens once
+        string open = Location.Output(() => { Location.Tap("Round1", 0.1f); Location.Tap("Round2", 2.1f); });
+        Assert.Single(Regex.Matches(open, "Sound: OpeningShutters"));
         Assert.True(l.Completed);
     }
 
@@ -309,8 +309,11 @@ public class Levels039To056Tests
         }
         l.Start();
         Transform items = Location.Find("Items").transform;
+        // A drag with no swap is a step, so the solving drag is the third and must not reset
+        EngineHost.Drag(items.GetChild(0), new Vector2(0.1f, 0));
         EngineHost.Drag(items.GetChild(0), new Vector2(0.5f, 0), new Vector2(1, 0));
-        EngineHost.Drag(items.GetChild(2), new Vector2(0.5f, -1), new Vector2(1, -1));
+        string solve = Location.Output(() => EngineHost.Drag(items.GetChild(2), new Vector2(0.5f, -1), new Vector2(1, -1)));
+        Assert.DoesNotContain("Sound: Error", solve);
         Location.Run(1.1f);
         Assert.True(l.Completed);
     }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -130,7 +131,8 @@ public class Levels057To075Tests
         Location.Tap("Saw", 0.6f);
         Location.Tap("Croco", 1);
         Location.Find<Level060CrocoAnimator>("Croco").OnCompleteAnimation();
-        Location.Use("Saw", "Stair", 2.5f);
+        string sawing = Location.Output(() => { Location.Use("Saw", "Stair", 0.1f); Location.Tap("Stair", 2.5f); });
+        Assert.Single(Regex.Matches(sawing, "Sound: NogMetal"));
         Location.Use("Stair", "Croco", 0.6f);
         Location.Tap("Key", 0.6f);
         Location.Use("Key", "Lock", 2);
@@ -283,7 +285,11 @@ public class Levels057To075Tests
         Location.Tap("Knife", 0.6f);
         Location.Use("Knife", "Tip", 2);
         Location.Tap("Square0", 0.1f);
-        Location.Tap("Square3", 0.5f);
+        Location.Tap("Square3", 0.1f);
+        // Broken again before the door opens: it stays shut until the pattern is right
+        Location.Tap("Square1", 0.5f);
+        Assert.False(level.Completed);
+        Location.Tap("Square1", 0.5f);
         Assert.True(level.Completed);
     }
 
