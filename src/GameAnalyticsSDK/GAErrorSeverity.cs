@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAErrorSeverity
     {
-        // Fields
         Debug = 1,
         Info = 2,
         Warning = 3,

@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAGender
     {
-        // Fields
         Male = 1,
         Female = 2
     }

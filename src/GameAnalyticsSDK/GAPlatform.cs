@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAPlatform
     {
-        // Fields
         None = 0,
         iOS = 1,
         Android = 2

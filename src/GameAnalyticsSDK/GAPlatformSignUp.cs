@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAPlatformSignUp
     {
-        // Fields
         iOS = 0,
         Android = 1
     }

@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAProgressionStatus
     {
-        // Fields
         Start = 1,
         Complete = 2,
         Fail = 3

@@ -5,7 +5,6 @@ namespace GameAnalyticsSDK
     /// </summary>
     public enum GAResourceFlowType
     {
-        // Fields
         Source = 1,
         Sink = 2
     }

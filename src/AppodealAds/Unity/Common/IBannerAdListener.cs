@@ -5,7 +5,6 @@ namespace AppodealAds.Unity.Common
     /// </summary>
     public interface IBannerAdListener
     {
-        // Methods
         void onBannerLoaded();
         void onBannerFailedToLoad();
         void onBannerShown();
