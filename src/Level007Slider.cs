@@ -6,7 +6,7 @@ using DG.Tweening;
 /// A vertically dragged slider, kept strictly between bottomBounce and topBounce, that snaps back
 /// down on release.
 /// </summary>
-public class Level007Slider : MonoBehaviour, IEventSystemHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
+public class Level007Slider : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
 	// CONSTANTs
 	// STATIC memmbers

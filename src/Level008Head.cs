@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// Reveals the key and head after an upward swipe of more than one world unit.
 /// </summary>
-public class Level008Head : MonoBehaviour, IEventSystemHandler, IPointerDownHandler, IPointerUpHandler
+public class Level008Head : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
 	// CONSTANTs
 	// STATIC memmbers

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// Holding a press on the ice melts it over about 2 seconds, then enables the handle's collider.
 /// </summary>
-public class Level009Ice : MonoBehaviour, IEventSystemHandler, IPointerDownHandler, IPointerUpHandler {
+public class Level009Ice : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 	// CONSTANTs
 	// STATIC memmbers
 

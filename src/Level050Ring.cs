@@ -6,7 +6,7 @@ using DG.Tweening;
 /// Dial that follows the pointer while held and, on release, appends one digit per angle sector;
 /// the level completes when the digits equal validValue.
 /// </summary>
-public class Level050Ring : MonoBehaviour, IEventSystemHandler, IPointerDownHandler, IPointerUpHandler
+public class Level050Ring : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
     private float angle = 0.0f;
     private float prePos = 0.0f;
@@ -39,7 +39,7 @@ public class Level050Ring : MonoBehaviour, IEventSystemHandler, IPointerDownHand
     {
         if (isUsed)
         {
-            prePos = prePos = transform.eulerAngles.z;
+            prePos = transform.eulerAngles.z;
 
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);

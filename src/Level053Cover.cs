@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// Cover that can only be dragged vertically, between bottomBounce and topBounce.
 /// </summary>
-public class Level053Cover : MonoBehaviour, IEventSystemHandler, IBeginDragHandler, IDragHandler
+public class Level053Cover : MonoBehaviour, IBeginDragHandler, IDragHandler
 {
     // Inspector
     public float topBounce;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 
-public class Level053Disc : MonoBehaviour, IEventSystemHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
+public class Level053Disc : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
     private float angle = 0.0f;
     private Vector3 mousePosition;

@@ -45,7 +45,7 @@ public class Level070ShakePhone : MonoBehaviour
             // shake, e.g. (1.2, 1.2, 1.0) gives about 1.97, not enough.
             double requiredAcceleration = 2;
             float x = Input.acceleration.x, y = Input.acceleration.y, z = Input.acceleration.z;
-            double inputAcceleration = Mathf.Sqrt((float)((x * x) + (y * y) + (z * z)));
+            double inputAcceleration = Mathf.Sqrt((x * x) + (y * y) + (z * z));
 
             if (inputAcceleration >= requiredAcceleration)
             {

@@ -53,7 +53,7 @@ public class Level071ShakePhone : MonoBehaviour
             // Threshold in g units; see the same check in the other shake scripts.
             double requiredAcceleration = 2;
             float x = Input.acceleration.x, y = Input.acceleration.y, z = Input.acceleration.z;
-            double inputAcceleration = Mathf.Sqrt((float)((x * x) + (y * y) + (z * z)));
+            double inputAcceleration = Mathf.Sqrt((x * x) + (y * y) + (z * z));
 
             if (inputAcceleration >= requiredAcceleration)
             {

@@ -51,7 +51,7 @@ public class Level072ShakePhone : MonoBehaviour
             // Threshold in g units; about 1 at rest.
             double requiredAcceleration = 2;
             float x = Input.acceleration.x, y = Input.acceleration.y, z = Input.acceleration.z;
-            double inputAcceleration = Mathf.Sqrt((float)((x * x) + (y * y) + (z * z)));
+            double inputAcceleration = Mathf.Sqrt((x * x) + (y * y) + (z * z));
 
             if (inputAcceleration >= requiredAcceleration)
             {

@@ -1,17 +1,14 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
 using DG.Tweening;
 
 /// <summary>
 /// Clicking the door with the key selected animates the key onto the lock, consumes it and
 /// completes the level.
 /// </summary>
-public class Level074Door : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler, UnityEngine.EventSystems.IEventSystemHandler
+public class Level074Door : MonoBehaviour, IPointerClickHandler
 {
-    // Methods
-    public Level074Door()
-    {
-    }
-
-    public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnPointerClick(PointerEventData eventData)
     {
         InventoryCell selectedCell = InventoryController.Instance.GetSelectedCell();
         // Only a click made while the key is the selected inventory item starts the unlock
@@ -22,10 +19,10 @@ public class Level074Door : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
             {
                 keyEntity.transform.DOScale(100f, 0.3f);
             });
-            keyEntity.transform.DORotate(new UnityEngine.Vector3(0f, 0f, 280f), 0.8f, RotateMode.Fast);
+            keyEntity.transform.DORotate(new Vector3(0f, 0f, 280f), 0.8f);
             // The key is used and the door opens only after the move finishes, so the level
             // completes about 1.1 seconds after the click.
-            keyEntity.transform.DOMove(new UnityEngine.Vector2(transform.position.x + 0.9f, transform.position.y - 0.5f), 0.8f, false).OnComplete(() =>
+            keyEntity.transform.DOMove(new Vector2(transform.position.x + 0.9f, transform.position.y - 0.5f), 0.8f).OnComplete(() =>
             {
                 AudioManager.Instance.PlaySound("Unlock");
                 keyEntity.Use();
@@ -40,7 +37,6 @@ public class Level074Door : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
         controller.CompleteLevel();
     }
 
-    // Fields
     public LocationController controller;
     public Entity keyEntity;
 }

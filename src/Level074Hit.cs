@@ -1,39 +1,35 @@
+using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
 /// Reads a mouse swipe made with the axe selected and either pushes a log off the stump or splits
 /// it.
 /// </summary>
-public class Level074Hit : UnityEngine.MonoBehaviour
+public class Level074Hit : MonoBehaviour
 {
-    // Methods
-    public Level074Hit()
-    {
-    }
-
     private void Update()
     {
         // The press position is stored on button down and compared with the release position on
         // button up.
-        if (!isPressed && UnityEngine.Input.GetMouseButtonDown(0))
+        if (!isPressed && Input.GetMouseButtonDown(0))
         {
             isPressed = true;
-            downMousePos = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
+            downMousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
-        else if (isPressed && UnityEngine.Input.GetMouseButtonUp(0))
+        else if (isPressed && Input.GetMouseButtonUp(0))
         {
             isPressed = false;
             InventoryCell selectedCell = InventoryController.Instance.GetSelectedCell();
             if (selectedCell != null && selectedCell.GetEntity().Equals(axeEntity))
             {
-                upMousePos = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
+                upMousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 // Swipes shorter than one world unit are ignored.
-                if (UnityEngine.Vector2.Distance(downMousePos, upMousePos) > 1f)
+                if (Vector2.Distance(downMousePos, upMousePos) > 1f)
                 {
                     // The angle is measured on the vector from release to press, so a downward
                     // swipe gives about 90 degrees.
-                    float angle = UnityEngine.Vector2.Angle(downMousePos - upMousePos, UnityEngine.Vector2.right);
-                    UnityEngine.Vector3 cross = UnityEngine.Vector3.Cross(downMousePos - upMousePos, UnityEngine.Vector2.right);
+                    float angle = Vector2.Angle(downMousePos - upMousePos, Vector2.right);
+                    Vector3 cross = Vector3.Cross(downMousePos - upMousePos, Vector2.right);
                     // Without this, Vector2.Angle alone cannot tell an upward swipe from a
                     // downward one, since it only returns 0 to 180.
                     if (cross.z > 0f)
@@ -51,7 +47,7 @@ public class Level074Hit : UnityEngine.MonoBehaviour
                                 // side up, and within 0.7 units of the stump.
                                 if (logs[i].eulerAngles.z > 355f || logs[i].eulerAngles.z < 5f || (logs[i].eulerAngles.z > 175f && logs[i].eulerAngles.z < 185f))
                                 {
-                                    if (UnityEngine.Vector2.Distance(logs[i].position, transform.position) < 0.7f)
+                                    if (Vector2.Distance(logs[i].position, transform.position) < 0.7f)
                                     {
                                         activeLog = logs[i].GetComponent<Level074Log>();
                                         break;
@@ -70,13 +66,13 @@ public class Level074Hit : UnityEngine.MonoBehaviour
                             // swipe began on.
                             if (downMousePos.x < transform.position.x - 0.3f)
                             {
-                                activeLog.AddedForce(new UnityEngine.Vector2(150f, 0f));
+                                activeLog.AddedForce(new Vector2(150f, 0f));
                                 activeLog = null;
                                 AudioManager.Instance.PlaySound("AxeHit");
                             }
                             else if (downMousePos.x > transform.position.x + 0.3f)
                             {
-                                activeLog.AddedForce(new UnityEngine.Vector2(-150f, 0f));
+                                activeLog.AddedForce(new Vector2(-150f, 0f));
                                 activeLog = null;
                                 AudioManager.Instance.PlaySound("AxeHit");
                             }
@@ -92,7 +88,7 @@ public class Level074Hit : UnityEngine.MonoBehaviour
                                     axeEntity.Use();
                                     key.DOFade(1f, 0.5f).OnComplete(() =>
                                     {
-                                        key.GetComponent<UnityEngine.Collider2D>().enabled = true;
+                                        key.GetComponent<Collider2D>().enabled = true;
                                     });
                                 }
                                 activeLog = null;
@@ -104,13 +100,12 @@ public class Level074Hit : UnityEngine.MonoBehaviour
         }
     }
 
-    // Fields
     private bool isPressed;
-    private UnityEngine.Vector3 downMousePos;
-    private UnityEngine.Vector3 upMousePos;
+    private Vector3 downMousePos;
+    private Vector3 upMousePos;
     public Entity axeEntity;
     private int crashCount;
-    public UnityEngine.Transform[] logs;
+    public Transform[] logs;
     public Level074Log activeLog;
-    public UnityEngine.SpriteRenderer key;
+    public SpriteRenderer key;
 }

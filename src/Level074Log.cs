@@ -1,18 +1,15 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
 using DG.Tweening;
 
 /// <summary>
 /// A draggable log that snaps upright onto the stump when dropped just above it.
 /// </summary>
-public class Level074Log : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.IEventSystemHandler, UnityEngine.EventSystems.IDragHandler, UnityEngine.EventSystems.IEndDragHandler
+public class Level074Log : MonoBehaviour, IDragHandler, IEndDragHandler
 {
-    // Methods
-    public Level074Log()
+    public void AddedForce(Vector2 force)
     {
-    }
-
-    public void AddedForce(UnityEngine.Vector2 force)
-    {
-        GetComponent<UnityEngine.Rigidbody2D>().AddForce(force);
+        GetComponent<Rigidbody2D>().AddForce(force);
     }
 
     /// <summary>
@@ -21,34 +18,34 @@ public class Level074Log : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.I
     /// </summary>
     public void CrashLog()
     {
-        GetComponent<UnityEngine.Rigidbody2D>().isKinematic = true;
-        GetComponent<UnityEngine.Collider2D>().enabled = false;
+        GetComponent<Rigidbody2D>().isKinematic = true;
+        GetComponent<Collider2D>().enabled = false;
         halfController.AddedForce();
-        GetComponent<UnityEngine.SpriteRenderer>().DOFade(0f, 0.5f);
+        GetComponent<SpriteRenderer>().DOFade(0f, 0.5f);
         enabled = false;
     }
 
-    public void OnDrag(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnDrag(PointerEventData eventData)
     {
-        UnityEngine.Vector3 mousePos = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
-        transform.position = new UnityEngine.Vector3(mousePos.x, mousePos.y, -0.1f);
+        Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        transform.position = new Vector3(mousePos.x, mousePos.y, -0.1f);
         // Kinematic while dragged so physics does not fight the pointer.
-        GetComponent<UnityEngine.Rigidbody2D>().isKinematic = true;
+        GetComponent<Rigidbody2D>().isKinematic = true;
     }
 
-    public void OnEndDrag(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnEndDrag(PointerEventData eventData)
     {
-        GetComponent<UnityEngine.Rigidbody2D>().isKinematic = false;
+        GetComponent<Rigidbody2D>().isKinematic = false;
         // The log snaps only when dropped within 0.5 units of the stump and above its centre.
-        if (UnityEngine.Vector2.Distance(transform.position, stump.position) < 0.5f)
+        if (Vector2.Distance(transform.position, stump.position) < 0.5f)
         {
             if (transform.position.y > stump.position.y)
             {
                 AudioManager.Instance.PlaySound("HitWood");
-                transform.rotation = UnityEngine.Quaternion.identity;
+                transform.rotation = Quaternion.identity;
                 // Snapping places the log flat, centred on the stump horizontally, keeping its
                 // height.
-                transform.position = new UnityEngine.Vector3(stump.position.x, transform.position.y, -0.05f);
+                transform.position = new Vector3(stump.position.x, transform.position.y, -0.05f);
             }
         }
     }
@@ -68,9 +65,8 @@ public class Level074Log : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.I
         }
     }
 
-    // Fields
-    public UnityEngine.Transform stump;
+    public Transform stump;
     public Level074Hit hitController;
     public Level074LogHalf halfController;
-    private UnityEngine.Vector3 startPos;
+    private Vector3 startPos;
 }

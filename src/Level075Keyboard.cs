@@ -3,8 +3,4 @@
 /// </summary>
 public class Level075Keyboard : Keyboard
 {
-    // Methods
-    public Level075Keyboard()
-    {
-    }
 }

@@ -1,16 +1,13 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
 using DG.Tweening;
 
 /// <summary>
 /// Assembles the magnifier from three inventory pieces and, when all are placed, replaces them with
 /// the whole magnifier in the inventory.
 /// </summary>
-public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler, UnityEngine.EventSystems.IEventSystemHandler
+public class Level075Loup : MonoBehaviour, IPointerClickHandler
 {
-    // Methods
-    public Level075Loup()
-    {
-    }
-
     private void CheckLoup()
     {
         // A piece counts as placed once its sprite has begun fading in, that is, its alpha is
@@ -19,7 +16,7 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
         {
             // The collider is disabled first so no more pieces can be dropped while the assembled
             // magnifier fades in.
-            GetComponent<UnityEngine.Collider2D>().enabled = false;
+            GetComponent<Collider2D>().enabled = false;
             loupEntity.DOFade(1f, 0.5f).OnComplete(() =>
             {
                 loupPart.gameObject.SetActive(false);
@@ -34,7 +31,7 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
         }
     }
 
-    public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnPointerClick(PointerEventData eventData)
     {
         InventoryCell selectedCell = InventoryController.Instance.GetSelectedCell();
         // Each of the three pieces runs the same sequence: grow, settle to scale 70, straighten,
@@ -45,8 +42,8 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
             {
                 part.transform.DOScale(70f, 0.3f);
             });
-            part.transform.DORotate(new UnityEngine.Vector3(0f, 0f, 0f), 0.8f, RotateMode.Fast);
-            part.transform.DOMove(new UnityEngine.Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f, false).OnComplete(() =>
+            part.transform.DORotate(Vector3.zero, 0.8f);
+            part.transform.DOMove(new Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f).OnComplete(() =>
             {
                 part.Use();
                 // The check runs after each fade, so the last piece placed triggers assembly.
@@ -63,8 +60,8 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
             {
                 part1.transform.DOScale(70f, 0.3f);
             });
-            part1.transform.DORotate(new UnityEngine.Vector3(0f, 0f, 0f), 0.8f, RotateMode.Fast);
-            part1.transform.DOMove(new UnityEngine.Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f, false).OnComplete(() =>
+            part1.transform.DORotate(Vector3.zero, 0.8f);
+            part1.transform.DOMove(new Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f).OnComplete(() =>
             {
                 part1.Use();
                 loupPart1.DOFade(1f, 0.5f).OnComplete(() =>
@@ -80,8 +77,8 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
             {
                 part2.transform.DOScale(70f, 0.3f);
             });
-            part2.transform.DORotate(new UnityEngine.Vector3(0f, 0f, 0f), 0.8f, RotateMode.Fast);
-            part2.transform.DOMove(new UnityEngine.Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f, false).OnComplete(() =>
+            part2.transform.DORotate(Vector3.zero, 0.8f);
+            part2.transform.DOMove(new Vector3(transform.position.x + 0.4f, transform.position.y + 0.1f, -0.1f), 0.8f).OnComplete(() =>
             {
                 part2.Use();
                 loupPart2.DOFade(1f, 0.5f).OnComplete(() =>
@@ -93,12 +90,11 @@ public class Level075Loup : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.
         }
     }
 
-    // Fields
     public Entity part;
     public Entity part1;
     public Entity part2;
-    public UnityEngine.SpriteRenderer loupPart;
-    public UnityEngine.SpriteRenderer loupPart1;
-    public UnityEngine.SpriteRenderer loupPart2;
-    public UnityEngine.SpriteRenderer loupEntity;
+    public SpriteRenderer loupPart;
+    public SpriteRenderer loupPart1;
+    public SpriteRenderer loupPart2;
+    public SpriteRenderer loupEntity;
 }

@@ -1,16 +1,13 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
 using DG.Tweening;
 
 /// <summary>
 /// Reveals the hint when clicked with the magnifier selected.
 /// </summary>
-public class Level075Tip : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler, UnityEngine.EventSystems.IEventSystemHandler
+public class Level075Tip : MonoBehaviour, IPointerClickHandler
 {
-    // Methods
-    public Level075Tip()
-    {
-    }
-
-    public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnPointerClick(PointerEventData eventData)
     {
         InventoryCell selectedCell = InventoryController.Instance.GetSelectedCell();
         if (selectedCell != null && selectedCell.GetEntity().Equals(loupEntity))
@@ -19,12 +16,11 @@ public class Level075Tip : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.I
             // script are then disabled so it fires once.
             loupEntity.Use();
             AudioManager.Instance.PlaySound("Tap");
-            GetComponent<UnityEngine.SpriteRenderer>().DOFade(1f, 1f);
-            GetComponent<UnityEngine.Collider2D>().enabled = false;
+            GetComponent<SpriteRenderer>().DOFade(1f, 1f);
+            GetComponent<Collider2D>().enabled = false;
             enabled = false;
         }
     }
 
-    // Fields
     public Entity loupEntity;
 }

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class VideoWalkthroughPlugin
 {
-    // Methods
-    public VideoWalkthroughPlugin()
-    {
-    }
-
     public static void Show(string url)
     {
         // On a platform without the Java classes the call throws; the error is logged and no
@@ -20,7 +15,7 @@ public class VideoWalkthroughPlugin
             // The native plugin receives the current Unity activity along with the URL.
             AndroidJavaObject activity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
             AndroidJavaClass pluginClass = new AndroidJavaClass("com.cysario.walkthrough.VideoWalkthroughPlugin");
-            pluginClass.CallStatic("ShowWalkthrough", new object[] { activity, url });
+            pluginClass.CallStatic("ShowWalkthrough", activity, url);
         }
         catch (System.Exception exception)
         {
