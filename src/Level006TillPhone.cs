@@ -15,7 +15,7 @@ public class Level006TillPhone : MonoBehaviour
     private float elapsedResetTime;
     private bool active;
     private Vector3 currentAcceleration = Vector3.zero;
-	private float timeToShake = 0.1f;
+	private float timeToTilt = 0.1f;
 
     // CONSTRUCTORs/DISTRUCTOR
 
@@ -47,7 +47,7 @@ public class Level006TillPhone : MonoBehaviour
                 // tilt.
                 elapsedTime += Time.deltaTime;
 
-                if(elapsedTime > timeToShake) {
+                if(elapsedTime > timeToTilt) {
                     active = false;
                     OnTillComplete();
                 }

@@ -11,7 +11,7 @@ public class Level032TillPhone : MonoBehaviour
 	float elapsedResetTime = 0.0f;
 
 	Vector3 currentAcceleration = Vector3.zero;
-	float timeToShake = 0.1f;
+	float timeToTilt = 0.1f;
 	bool active;
 
 	void Start () 
@@ -47,7 +47,7 @@ public class Level032TillPhone : MonoBehaviour
 			{
 				elapsedResetTime = 0f;
 				elapsedTime += Time.deltaTime;
-				if (elapsedTime > timeToShake)
+				if (elapsedTime > timeToTilt)
 				{
 					active = false;
 					OnTillComplete ();

@@ -29,9 +29,9 @@ public class Level035Wheel : MonoBehaviour, IPointerDownHandler, IPointerExitHan
     {
         if (!isUse)
         {
-            float k = Mathf.Atan2(Input.acceleration.x * Mathf.PI, Input.acceleration.y * Mathf.PI);
-            k = k * Mathf.Rad2Deg + 180.0f;
-            transform.eulerAngles = new Vector3(0, 0, -k);
+            float angle = Mathf.Atan2(Input.acceleration.x * Mathf.PI, Input.acceleration.y * Mathf.PI);
+            angle = angle * Mathf.Rad2Deg + 180.0f;
+            transform.eulerAngles = new Vector3(0, 0, -angle);
         }
     }
 }

@@ -29,11 +29,11 @@ public class Level037Part : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
             Vector2 endPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             if (Vector2.Distance(prePos, endPos) > 0.2f)
             {
-                float cross = Vector2.Angle(endPos - prePos, Vector2.right);
+                float angle = Vector2.Angle(endPos - prePos, Vector2.right);
                 if (Vector3.Cross(endPos - prePos, Vector2.right).z > 0)
-                    cross = 360 - cross;
+                    angle = 360 - angle;
                 
-                MoveItem(cross);
+                MoveItem(angle);
             }
         }
     }

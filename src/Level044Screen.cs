@@ -15,8 +15,8 @@ public class Level044Screen : MonoBehaviour
 
     public void GetWeight ()
     {
-        int vecWeight = leftLibra.GetWeight () + rightLibra.GetWeight ();
-        Screen (vecWeight);
+        int totalWeight = leftLibra.GetWeight () + rightLibra.GetWeight ();
+        Screen (totalWeight);
     }
 
     void Screen (int weight)

@@ -76,12 +76,12 @@ public class Level048Player : MonoBehaviour
         }
     }
 
-    private void ArrowBtn(int idBtn, SpriteRenderer sprite)
+    private void ArrowBtn(int dodgeId, SpriteRenderer sprite)
     {
         sprite.DOColor(Color.grey, 0.3f);
         // The choice persists until another arrow is pressed. The enemy reads it when its current
         // strike lands.
-        enemy.activeId = idBtn;
+        enemy.activeId = dodgeId;
         sprite.DOColor(Color.white, 0.3f).SetDelay(0.5f);
     }
 

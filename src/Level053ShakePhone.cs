@@ -31,9 +31,9 @@ public class Level053ShakePhone : MonoBehaviour
 			float x = acc.x;float y = acc.y;float z = acc.z;
 			// Magnitude of acceleration in units of g. At rest it is about 1, so 2 needs a real
 			// shake.
-			float res = Mathf.Sqrt(x * x + y * y + z * z);
+			float magnitude = Mathf.Sqrt(x * x + y * y + z * z);
 
-            if (res >= shakeForce)
+            if (magnitude >= shakeForce)
             {
                 // Clearing active first makes the shake fire once.
                 active = false;

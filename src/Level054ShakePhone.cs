@@ -47,9 +47,9 @@ public class Level054ShakePhone : MonoBehaviour
             double shakeForce = 2;
 			Vector3 acc = Input.acceleration;
 			float x = acc.x;float y = acc.y;float z = acc.z;
-			float res = Mathf.Sqrt(x * x + y * y + z * z);
+			float magnitude = Mathf.Sqrt(x * x + y * y + z * z);
 
-            if (res >= shakeForce)
+            if (magnitude >= shakeForce)
             {
 				active = false;
 				onShakeComplete ();

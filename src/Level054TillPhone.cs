@@ -14,7 +14,7 @@ public class Level054TillPhone : MonoBehaviour
 	private float elapsedTime;
 	private float elapsedResetTime;
 	private Vector3 currentAcceleration = Vector3.zero;
-    private float timeToShake = 0.1f;
+    private float timeToTilt = 0.1f;
 
 	// Use this for initialization
 	private void Start ()
@@ -47,7 +47,7 @@ public class Level054TillPhone : MonoBehaviour
             {
                 elapsedResetTime = 0f;
 				elapsedTime += Time.deltaTime;
-                if (elapsedTime > timeToShake)
+                if (elapsedTime > timeToTilt)
                 {
                     active = false;
                     OnTillComplete();

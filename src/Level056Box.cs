@@ -15,7 +15,7 @@ public class Level056Box : MonoBehaviour, IPointerClickHandler
     private Vector3 currentAcceleration = Vector3.zero;
     private float elapsedTime, elapsedResetTime;
     private bool active;
-    private float timeToShake = 0.1f;
+    private float timeToTilt = 0.1f;
 
     private void Start()
     {
@@ -50,19 +50,19 @@ public class Level056Box : MonoBehaviour, IPointerClickHandler
     }
 
     /// <summary>
-    /// Requires x acceleration at or below -0.4 for more than timeToShake seconds; brief gaps under
+    /// Requires x acceleration at or below -0.4 for more than timeToTilt seconds; brief gaps under
     /// 0.5 s do not reset the progress.
     /// </summary>
     private void Update()
     {
         if (active)
         {
-            // f is computed but no later step reads it.
-            float f = Vector3.Angle(currentAcceleration, Input.acceleration);//angle between shake
+            // angle is computed but no later step reads it.
+            float angle = Vector3.Angle(currentAcceleration, Input.acceleration);//angle between shake
 
             if (currentAcceleration.Equals(Input.acceleration))
             {
-                f = 0;
+                angle = 0;
             }
 
             if (Input.acceleration.x <= -0.4f)
@@ -71,7 +71,7 @@ public class Level056Box : MonoBehaviour, IPointerClickHandler
                 elapsedResetTime = 0;
                 elapsedTime += Time.deltaTime;
 
-                if (elapsedTime > timeToShake)
+                if (elapsedTime > timeToTilt)
                 {
                     // Cleared before OnTillComplete so the ball animation is started only once.
                     active = false;

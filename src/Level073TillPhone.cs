@@ -8,26 +8,26 @@ using DG.Tweening;
 /// </summary>
 public class Level073TillPhone : MonoBehaviour
 {
-    bool isTill;
+    bool isTilted;
 
     private void Update()
     {
-        if (!isTill)
+        if (!isTilted)
         {
             // The gap between 0.3 and 0 keeps it from flickering near the threshold.
             if (Input.acceleration.x > 0.3f)
             {
-                isTill = true;
+                isTilted = true;
                 transform.DORotate(new Vector3(0f, 0f, 25f), .5f);
             }
 
         }
 
-        if (isTill)
+        if (isTilted)
         {
             if (Input.acceleration.x <= 0f)
             {
-                isTill = false;
+                isTilted = false;
                 transform.DORotate(Vector3.zero, .5f);
             }
         }
