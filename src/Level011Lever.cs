@@ -49,7 +49,7 @@ public class Level011Lever : MonoBehaviour, IPointerClickHandler
                 {
                     // The bottle is used only after the oiled lever has fully appeared.
                     oilBottleFull.Use();
-                }); ;
+                });
                 // The rust fades out 0.15 seconds later, overlapping the oiled sprite so no gap
                 // shows.
                 rustyLever.GetComponent<SpriteRenderer>().DOFade(0, .3f).SetDelay(.15f);

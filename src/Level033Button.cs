@@ -39,7 +39,7 @@ public class Level033Button : MonoBehaviour, IPointerClickHandler
 				{
 					points [0].DOFade (1f, 0.3f).OnComplete (delegate {
 						pointController.CheckPoints();
-					});;
+					});
 				}
 			}
 			else if(lineLength > 7.3f && lineLength < 8.6f)

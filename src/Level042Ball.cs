@@ -35,7 +35,7 @@ public class Level042Ball : MonoBehaviour
             // Tilt along x pushes the ball sideways with force scaled by 1.5.
             GetComponent<Rigidbody2D>().AddForce(new Vector2(h * 1.5f, 0));
 
-            shadow.transform.localPosition = new Vector3(transform.localPosition.x, shadow.transform.localPosition.y, shadow.transform.localPosition.z); ;
+            shadow.transform.localPosition = new Vector3(transform.localPosition.x, shadow.transform.localPosition.y, shadow.transform.localPosition.z);
 
             // Lift applies only with the fan on, between x −0.2 and 0.4, and below the cap at y 3.
             if (fanPowerButton.fanPowerState == 1 && transform.localPosition.x < 0.4f && transform.localPosition.x > -0.2f && transform.localPosition.y < 3f)

@@ -24,7 +24,7 @@ public class Level065Square : MonoBehaviour, IPointerClickHandler
                 state = 1;
                 break;
             case 1: 
-                GetComponent<SpriteRenderer>().DOFade(0, 0.3f);;
+                GetComponent<SpriteRenderer>().DOFade(0, 0.3f);
                 state = 0;
                 break;
         }
